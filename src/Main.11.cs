@@ -479,6 +479,14 @@ namespace PriveVel
         {
             try
             {
+                foreach (string file in SelectedMedia)
+                {
+                    string archive = Path.Combine(Path.GetDirectoryName(file), "Archive");
+                    Directory.CreateDirectory(archive);
+                    File.Move(file, Path.Combine(archive, Path.GetFileName(file)));
+                }
+                SelectedMedia.Clear();
+                RefreshPage();
             }
             catch (Exception e)
             {

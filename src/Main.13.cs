@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using System.Net.Http;
-using FlatTabControl;
 using Amazon;
 using Amazon.S3;
 using Amazon.S3.Model;
@@ -18,41 +17,18 @@ using System.Collections;
 using System.Xml.Serialization;
 using log4net;
 using Timer = System.Windows.Forms.Timer;
-using AmazonWrapper;
 using Amazon.Runtime;
-using DMBWrapper;
-using DMBControls;
-using MediaTypes;
-using LicenseWrapper;
-using JockerSoft.MediaInfo;
 using ThumbnailWorker =  System.Tuple<System.Windows.Forms.TreeNode, string, System.Drawing.ContentAlignment>;
-using CloudServices;
-using ImageHandler;
-using L2C = Language.Tools;
 using System.Collections.Generic;
 using Screen = System.Windows.Forms.Screen;
-using DMBLogging;
-using NorviniaUploaderLibrary;
-using LYVEWrapper.Node;
-using WatermarkFile;
 using System.Runtime.InteropServices;
-using Log = DMBLogging.LoggingOpr;
 using System.Text.Json;
-using LYVEWrapper;
 using System.Text.Json.Nodes;
-using Profile;
 using System.Linq;
-using Shell;
-using Settings;
 using static System.Resources.ResXFileRef;
-using Vlc.DotNet.Forms.Interops;
 using Vlc.DotNet.Forms;
 using Vlc.DotNet.Core;
 using System.Runtime.InteropServices.ComTypes;
-using KB;
-using static KB.Shortcut;
-using MetadataHandler;
-using JPProfiles;
 
 namespace PriveVel
 {
@@ -64,7 +40,7 @@ namespace PriveVel
         /// ever starts them; for APSouth1 and USEast1 the two Thread objects are still assigned to
         /// the fields, never started.
         /// </summary>
-        private async void uploadToLYVE(JPAPI apiSettings, bool lyveflag = false)
+        private async void uploadToLYVE(PublishSettings apiSettings, bool lyveflag = false)
         {
             // The tree and item context stay disabled here; nothing in this method turns them back
             // on, so re-enabling has to happen wherever the upload finishes.
@@ -73,12 +49,11 @@ namespace PriveVel
             // The Thread body is an async lambda, so the thread exits at the first await and the
             // rest of UploadVideo continues on the thread pool; Join on this thread does not wait
             // for the upload.
-            uploadVideoThread = new Thread(async () => await adm.UploadVideo(apiSettings.arrayData));
-            uploadFileThread = new Thread(async () => await adm.UploadSelectedFile(apiSettings));
+            uploadVideoThread = new Thread(async () => await LYVEMediaUpload(apiSettings.arrayData));
+            uploadFileThread = new Thread(async () => await UploadToLyveAsync(apiSettings));
             if (AmazonObj.client.Config.RegionEndpoint == RegionEndpoint.APSouth1 || AmazonObj.client.Config.RegionEndpoint == RegionEndpoint.USEast1)
             {
-                WatermarkFileUpdate();
-                await Task.Run(async () => await adm.LYVEMediaUpload(apiSettings.arrayData, lyveflag));
+                await Task.Run(async () => await LYVEMediaUpload(apiSettings.arrayData, lyveflag));
             }
             else
             {
@@ -100,15 +75,6 @@ namespace PriveVel
         {
             await Task.Run(async () => await GetMediaFromCloud(paths));
         }
-        private async Task GetMediaFromCloud(ArrayList paths)
-        {
-            await Task.Run(() =>
-            {
-                List<string> newpaths = paths.OfType<string>().ToList();
-                DLFolder(newpaths);
-            });
-        }
-
         string SearchDir;
 
         public async void GetMediaListSelected(List<string> paths, string filepath)
@@ -151,12 +117,12 @@ namespace PriveVel
                 else
                 {
                     var bucketName = treeView1.SelectedNode.Tag.ToString();
-                    new Download(AmazonObj.client, bucketName, xfilename, selectedPath).Fileload();
+                    await download_lyve(xfilename, selectedPath, bucketName);
                 }
             }
             catch (Exception ex)
             {
-                log.Error($"ERROR: " + ex.Message, false, false);
+                log.Error($"ERROR: " + ex.Message);
             }
         }
 
@@ -215,42 +181,8 @@ namespace PriveVel
         #region SYNC LYVE
         public async void syncLYVE(bool flag = false)
         {
-            await Task.Run(async () => await adm.LYVEMediaUpload(flag));
+            await Task.Run(async () => await LYVEMediaUpload(ArrayList, flag));
         }
-        public async Task FolderSyncLyve(string folderPath, string bucketName)
-        {
-            foreach (string path in Directory.GetFileSystemEntries(folderPath))
-            {
-                // The duplicate check uses the name with spaces turned to '_', while the upload is
-                // given the original name, so "my clip.mp4" is looked up as "my_clip.mp4".
-                string newPath = path.Split('\\').Last();
-                string newName = newPath.Replace(' ', '_');
-                if (File.Exists(path))
-                {
-
-                    // The bucket comes from the selected node's Tag, not from bucketName, which is
-                    // only passed on to the recursive call.
-                    LYVEMedia vm = new LYVEMedia().LocalFile(path, treeView1.SelectedNode.Tag.ToString(), newPath, true);
-                    if (LYVEWrapper.LC.list.ObjectList.ContainsKey(newName))
-                    {
-                        await dupBackupSync(path);
-                    }
-                    else
-                    {
-                        // The UploadLYVE call is not awaited here, unlike in SelectedSyncLyve, so
-                        // uploads of a folder overlap and their errors do not reach this loop.
-                        adm.UploadLYVE(vm);
-                    };
-                }
-                else if (Directory.Exists(path))
-                {
-                    // Recursion has no depth limit; a deep directory tree or a reparse-point loop
-                    // makes this descend until it fails.
-                    await FolderSyncLyve(path, bucketName);
-                }
-            }
-        }
-
         public async Task SelectedSyncLyve(dynamic input, string customId)
         {
             if (Directory.Exists(input))
@@ -267,14 +199,13 @@ namespace PriveVel
                 // A customId of "/" marks the root, where the object name is only the file name;
                 // any other id is put in front without adding a separator.
                 string objectName = customId == "/" ? name.Split('\\').Last() : customId + name.Split('\\').Last();
-                LYVEMedia objLYVE = new LYVEMedia().LocalFile(name, customId, objectName, false);
-                await adm.UploadLYVE(objLYVE);
+                await SelectedSyncLyve(new ArrayList { name }, customId);
             }
         }
 
         private async Task dupBackupSync(string path)
         {
-            await dupBackupLyve(path, false);
+            await SelectedSyncLyve(new ArrayList { path });
         }
 
         #endregion

@@ -166,6 +166,10 @@ namespace PriveVel
 
         public void RefreshPage()
         {
+            if (LastSelectMediaPath == "")
+                return;
+            FbPath = LastSelectMediaPath;
+            FillFolderMedia();
         }
 
         public void RefreshOnR8Click()
@@ -326,7 +330,7 @@ namespace PriveVel
                     return;
                 Cursor.Current = Cursors.WaitCursor;
 
-                string SearchDir = Settings.Default.MediaPath.ToString();
+                string SearchDir = Properties.Settings.Default.MediaPath.ToString();
 
                 DirectoryInfo d = new DirectoryInfo(SearchDir);
                 // Every file under MediaPath is listed. paths has one slot for every file, so a
@@ -958,7 +962,7 @@ namespace PriveVel
                 FileInformationForm frm = new FileInformationForm();
                 frm.dgvfileinformation.Rows.Clear();
 
-                var metadatakeyarray = Settings.Default.MetaDataKey.Cast<string>().ToList();
+                var metadatakeyarray = Properties.Settings.Default.MetaDataKey.Cast<string>().ToList();
 
                 foreach (var item in metadatakeyarray)
                 {

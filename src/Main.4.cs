@@ -24,7 +24,6 @@ using Google.Apis.YouTube.v3;
 using Google.Apis.YouTube.v3.Data;
 using System.Threading;
 using Vlc.DotNet.Core;
-using Vlc.DotNet.Core.Interops;
 using Vlc.DotNet.Forms;
 using JockerSoft.Media;
 using Azure.Storage.Blobs;
@@ -42,7 +41,6 @@ using System.Xml.Linq;
 using System.Configuration;
 using WeifenLuo.WinFormsUI.Docking;
 using NReco.VideoInfo;
-using PriveVel.Logins;
 
 namespace PriveVel
 {

@@ -1,0 +1,8 @@
+namespace PriveVel
+{
+    public enum ErrorType
+    {
+        Warning,
+        Error
+    }
+}
