@@ -187,7 +187,7 @@ namespace PriveVel
                             {
                                 // Cloud items are read from local copies under the temp folder.
                                 // The tag holds a name relative to that folder, not a full path.
-                                filename = Application.StartupPath + @"\temp\" + ((PictureBox)sender).Tag.ToString();
+                                filename = Path.Combine(Application.StartupPath, "temp", ((PictureBox)sender).Tag.ToString());
                             }
 
                             if (File.Exists(filename))

@@ -593,7 +593,7 @@ namespace PriveVel
                     pics.Tag = filepath;
                     pics.Name = "Pic-" + Path.GetFileNameWithoutExtension(filepath);
                     log.Info("Set Pic Name");
-                    string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filepath));
+                    string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath));
                     Thread.Sleep(50);
                     Image img;
                     if (imgs == "")

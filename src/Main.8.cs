@@ -474,21 +474,21 @@ namespace PriveVel
             switch (CloudName)
             {
                 case "S3":
-                    cloud_config = "config\\api_s3.xml";
+                    cloud_config = Path.Combine("config", "api_s3.xml");
                     break;
                 case "S3Comp":
                     cloud_config = "config\\api_S3comp.xml";
                     break;
                 case "Lyve":
-                    cloud_config = "config\\api_lyve.xml";
+                    cloud_config = Path.Combine("config", "api_lyve.xml");
                     break;
                 case "GCP":
                     break;
                 case "Datacore":
-                    cloud_config = "config\\api_datacore.xml";
+                    cloud_config = Path.Combine("config", "api_datacore.xml");
                     break;
                 case "Obsidian":
-                    cloud_config = "config\\api_obsidian.xml";
+                    cloud_config = Path.Combine("config", "api_obsidian.xml");
                     break;
                 case "Wasabi":
                     cloud_config = "config\\api_wasabi.xml";
@@ -707,7 +707,7 @@ namespace PriveVel
                 string bucketName = myCreds.BucketName;
 
                 var utility = new TransferUtility(client);
-                utility.Download(download_location + "\\" + xfilename, bucketName, xfilename);
+                utility.Download(Path.Combine(download_location, xfilename), bucketName, xfilename);
                 ShowMsg("The file download is completed");
             }
             catch (Exception ex)

@@ -903,14 +903,14 @@ namespace PriveVel
                 {
                     try
                     {
-                        // Fixed three-second delay before the copy. The copy overwrites an
-                        // existing file of the same name.
+                        // Fixed three-second delay before the download. The download overwrites
+                        // an existing file of the same name.
                         Thread.Sleep(3000);
                         Console.WriteLine("File downloaded to " + selectedPath + "\\" + xfilename);
-                        File.Copy(filename, Path.Combine(selectedPath, xfilename), true);
+                        download_lyve(xfilename, selectedPath).Wait();
                         // Set from a thread-pool thread, so it relies on cross-thread checks being
                         // off.
-                        lblDownloadMsg.Text = "Downloaded file at " + selectedPath + "\\" + xfilename;
+                        lblDownloadMsg.Text = "Downloaded file at " + Path.Combine(selectedPath, xfilename);
                     }
                     catch (Exception ex)
                     {

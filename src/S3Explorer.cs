@@ -75,7 +75,7 @@ namespace PriveVel
                     filepath = @"config\api_S3comp.xml";
                     break;
                 case "Lyve":
-                    filepath = @"config\api_lyve.xml";
+                    filepath = Path.Combine("config", "api_lyve.xml");
                     break;
                 case "GCP":
                     break;
@@ -353,7 +353,7 @@ namespace PriveVel
                 // GetFullPath collapses any ".." segments in the object key, so a key such as
                 // "..\x.txt" resolves outside the chosen folder and is rejected by the check that
                 // follows.
-                string targetPath = Path.GetFullPath(download_location + "\\" + xfilename);
+                string targetPath = Path.GetFullPath(Path.Combine(download_location, xfilename));
                 // The comparison ignores case because Windows paths are case-insensitive. Without
                 // this check the download could write anywhere the resolved key points.
                 if (!targetPath.StartsWith(baseFolder, StringComparison.OrdinalIgnoreCase))
@@ -774,13 +774,30 @@ namespace PriveVel
                 Console.WriteLine("Operation canceled by the user.");
             }
         }
+        /// <summary>
+        /// Gives the object a new key: S3 has no rename, so it is copied to the new key and the old
+        /// one is deleted.
+        /// </summary>
         public void rename(string fileKey, string newFileKey)
         {
+            try
+            {
+                S3Client.CopyObject(S3BucketName, fileKey, S3BucketName, newFileKey);
+                S3Client.DeleteObject(S3BucketName, fileKey);
+                ShowMsg("Renamed object '" + fileKey + "' to '" + newFileKey + "' ..");
+            }
+            catch (Exception ex) { MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error); }
         }
 
         private void renameToolStripMenuItem_Click(object sender, EventArgs e)
         {
-
+            if (lstview_lyve.SelectedItems.Count == 0) return;
+            string fileKey = lstview_lyve.SelectedItems[0].Text;
+            // InputBox gives "" when cancelled.
+            string newFileKey = Microsoft.VisualBasic.Interaction.InputBox("New name:", "Rename", fileKey);
+            if (newFileKey == "" || newFileKey == fileKey) return;
+            rename(fileKey, newFileKey);
+            PerformClick();
         }
 
         /// <summary>

@@ -78,6 +78,24 @@ namespace PriveVel.Tests
             });
         }
 
+        /// <summary>Answers Mono's open-file (files: string[]) or folder (a string) dialog with OK.</summary>
+        public static void AnswerFileDialog(object answer)
+        {
+            Form form = WaitForForm("DialogForm");
+            Run(() =>
+            {
+                object dialog = Find(form.GetType(), "owner").GetValue(form);
+                if (answer is string[])
+                {
+                    Set(dialog, "fileNames", answer);
+                    Set(dialog, "disable_form_closed_event", true);
+                }
+                else
+                    Set(dialog, "selectedPath", answer);
+                form.DialogResult = DialogResult.OK;
+            });
+        }
+
         public static T Get<T>(object owner, string name) => (T)Find(owner.GetType(), name).GetValue(owner);
 
         public static void Set(object owner, string name, object value) => Find(owner.GetType(), name).SetValue(owner, value);
