@@ -232,7 +232,7 @@ namespace PriveVel
 
                         // Thumbnails are written under the temp folder beside the executable and
                         // keyed by file name without extension.
-                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + @"\temp", Path.GetFileNameWithoutExtension(filepath));
+                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath));
                         // Adds a 50 ms pause per file on the UI thread. For example, 100 files add
                         // at least 5 seconds before the list finishes.
                         Thread.Sleep(50);
@@ -262,10 +262,7 @@ namespace PriveVel
                         lblAssociated.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                         lblAssociated.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
 
-                        // This label's Tag is the startup temp folder joined with the file path,
-                        // which differs from the plain path stored on the picture and the second
-                        // label.
-                        lblAssociated.Tag = Application.StartupPath + @"\temp\" + filepath;
+                        lblAssociated.Tag = filepath;
 
                         lblAssociated1 = new Label();
 
@@ -379,7 +376,7 @@ namespace PriveVel
                         log.Info("Set Pic Name");
 
 
-                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + @"\temp", Path.GetFileNameWithoutExtension(filepath));
+                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath));
                         Thread.Sleep(50);
                         Image img;
                         if (imgs == "")
@@ -402,7 +399,7 @@ namespace PriveVel
                         lblAssociated.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                         lblAssociated.Anchor = (System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left);
 
-                        lblAssociated.Tag = Application.StartupPath + @"\temp\" + filepath;
+                        lblAssociated.Tag = filepath;
 
                         lblAssociated1 = new Label();
 

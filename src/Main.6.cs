@@ -217,7 +217,7 @@ namespace PriveVel
                         // named by the file name without extension. Files that share a base name
                         // therefore share a thumbnail name. The 50 ms sleep runs once per file on
                         // this thread, so 100 files add at least 5 seconds.
-                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filepath)); Thread.Sleep(50);
+                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath)); Thread.Sleep(50);
                         Image img;
                             if (imgs == "")
                             {
@@ -239,7 +239,7 @@ namespace PriveVel
                         lblAssociated.AutoEllipsis = true;
                         lblAssociated.TextAlign = ContentAlignment.TopLeft;
                         lblAssociated.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-                        lblAssociated.Tag = Application.StartupPath + "\\temp\\" + filepath;
+                        lblAssociated.Tag = filepath;
 
 
                         lblAssociated1 = new Label();
@@ -353,7 +353,7 @@ namespace PriveVel
 
                         log.Info("Set Pic Name");
 
-                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filepath)); Thread.Sleep(50);
+                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath)); Thread.Sleep(50);
                         Image img;
                         if (imgs == "")
                         {
@@ -376,9 +376,7 @@ namespace PriveVel
                         lblAssociated.Font = new System.Drawing.Font("Verdana", 10.5F);
                         lblAssociated.TextAlign = ContentAlignment.TopLeft;
                         lblAssociated.Anchor = (AnchorStyles.Bottom | AnchorStyles.Left);
-                        // The temp path and filepath are joined as plain strings, with no path
-                        // combining.
-                        lblAssociated.Tag = Application.StartupPath + "\\temp\\" + filepath;
+                        lblAssociated.Tag = filepath;
 
 
                         lblAssociated1 = new Label();

@@ -254,7 +254,7 @@ namespace PriveVel
 
                         // An empty string from GetThumbnailImage means no thumbnail was made, and
                         // the AudioLogo resource is shown instead.
-                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filepath));
+                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath));
                         // Each file adds a 50 ms pause on the calling thread, so a folder of 100
                         // files waits at least 5 seconds in total.
                         Thread.Sleep(50);
@@ -281,10 +281,7 @@ namespace PriveVel
                         lblAssociated.AutoEllipsis = true;
                         lblAssociated.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                         lblAssociated.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
-                        // The Tag joins the temp folder with the full file path, so for an
-                        // absolute path this is not a usable path; it stays in the form it is
-                        // built.
-                        lblAssociated.Tag = Application.StartupPath + "\\temp\\" + filepath;
+                        lblAssociated.Tag = filepath;
 
                         lblAssociated1 = new Label();
                         FileInfo fp = new FileInfo(filepath);
@@ -401,7 +398,7 @@ namespace PriveVel
                         pics.Tag = filepath;
                         pics.Name = "Pic-" + Path.GetFileNameWithoutExtension(filepath);
                         log.Info("Set Pic Name");
-                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filepath));
+                        string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath));
                         Thread.Sleep(50);
                         Image img;
                         if (imgs == "") {
@@ -424,7 +421,7 @@ namespace PriveVel
                         lblAssociated.AutoEllipsis = true;
                         lblAssociated.TextAlign = System.Drawing.ContentAlignment.TopLeft;
                         lblAssociated.Anchor = ((AnchorStyles)(AnchorStyles.Bottom | AnchorStyles.Left));
-                        lblAssociated.Tag = Application.StartupPath + "\\temp\\" + filepath;
+                        lblAssociated.Tag = filepath;
 
                         lblAssociated1 = new Label();
                         // The second label shows the duration, and stays empty if probing fails.
@@ -593,7 +590,7 @@ namespace PriveVel
                     pics.Tag = filepath;
                     pics.Name = "Pic-" + Path.GetFileNameWithoutExtension(filepath);
                     log.Info("Set Pic Name");
-                    string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filepath));
+                    string imgs = ShowFolderMedia.GetThumbnailImage(filepath, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filepath));
                     Thread.Sleep(50);
                     Image img;
                     if (imgs == "")

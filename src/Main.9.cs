@@ -637,7 +637,7 @@ namespace PriveVel
                                  lblDescription.Text = videoInfo.Streams[0].Width.ToString() + "x" + videoInfo.Streams[0].Height.ToString();
                                  lblMetaDuration.Text = videoInfo.Duration.ToString().Substring(0,8) + ":" + "00";
                                 //-- get media thumbnail image   
-                                string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.Windows.Forms.Application.StartupPath + "\\temp", System.IO.Path.GetFileNameWithoutExtension(filename));
+                                string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "temp"), System.IO.Path.GetFileNameWithoutExtension(filename));
                                 System.Threading.Thread.Sleep(50);
                                 Image img;
                                 if (imgs == "")
@@ -711,7 +711,7 @@ namespace PriveVel
                     {
                         try
                         {
-                            string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.Windows.Forms.Application.StartupPath + "\\temp", System.IO.Path.GetFileNameWithoutExtension(filename));
+                            string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "temp"), System.IO.Path.GetFileNameWithoutExtension(filename));
                             System.Threading.Thread.Sleep(50);
                             Image img;
                             if (imgs == "")

@@ -51,14 +51,8 @@ namespace PriveVel
                 Control.CheckForIllegalCrossThreadCalls = false;
                 Control.CheckForIllegalCrossThreadCalls = false;
 
-                // Adding a control to another parent removes it from flowLayoutPanel1, so the
-                // indexed loop skips every second control. With four tiles only those at positions
-                // 0 and 2 move. The rest are discarded by the Clear below.
                 var clone = new FlowLayoutPanel();
-                for (int i = 0; i < flowLayoutPanel1.Controls.Count; i++)
-                {
-                    clone.Controls.Add(flowLayoutPanel1.Controls[i]);
-                }
+                clone.Controls.AddRange(flowLayoutPanel1.Controls.Cast<Control>().ToArray());
                 flowLayoutPanel1.Controls.Clear();
                 flowLayoutPanel1.FlowDirection = FlowDirection.TopDown;
                 flowLayoutPanel1.Focus();
@@ -281,7 +275,7 @@ namespace PriveVel
                             // one day or more prints as "1.00:00:" plus ":00".
                             lblMetaDuration.Text = info.Duration.ToString().Substring(0, 8) + ":00";
 
-                            string imgPathNew = ShowFolderMedia.GetThumbnailImage(filename, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filename));
+                            string imgPathNew = ShowFolderMedia.GetThumbnailImage(filename, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filename));
                             Thread.Sleep(50);
                             Image imgNew;
                             // An empty path from GetThumbnailImage means no thumbnail, so the
@@ -385,7 +379,7 @@ namespace PriveVel
                     {
                         // Non-media branch: the file gets a thumbnail and file details, but no
                         // playback.
-                        string imgPathNew = ShowFolderMedia.GetThumbnailImage(filename, Application.StartupPath + "\\temp", Path.GetFileNameWithoutExtension(filename));
+                        string imgPathNew = ShowFolderMedia.GetThumbnailImage(filename, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filename));
                         Thread.Sleep(50);
                         Image imgNew;
                         if (imgPathNew == "")

@@ -1,0 +1,145 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PriveVel.Tests
+{
+    /// <summary>The library jobs of the main window (issue 3): tree, tiles, filters, search, selection, folders.</summary>
+    public class LibraryTests
+    {
+        // A media folder: two clips and a document in Interviews, one clip in Trailers, a hidden watchdir.
+        private static string Library()
+        {
+            string media = TestMedia.NewFolder("Interviews", "Trailers", "watchdir1", Path.Combine("Interviews", "Raw"));
+            TestMedia.Clip(Path.Combine(media, "Interviews", "alpha.mp4"));
+            TestMedia.Clip(Path.Combine(media, "Interviews", "beta.mp4"), 3);
+            File.WriteAllText(Path.Combine(media, "Interviews", "notes.txt"), "notes");
+            TestMedia.Clip(Path.Combine(media, "Trailers", "gamma.mp4"));
+            Properties.Settings.Default.MediaPath = media;
+            return media;
+        }
+
+        private static Main Open() => Ui.Run(() => { Main m = new Main(); m.Show(); return m; });
+
+        private static TreeView Tree(Main main) => Ui.Get<TreeView>(main, "treeView1");
+
+        private static TreeNode Node(Main main, params string[] texts) => Ui.Run(() =>
+        {
+            TreeNodeCollection nodes = Tree(main).Nodes;
+            TreeNode node = null;
+            foreach (string text in texts)
+                nodes = (node = nodes.Cast<TreeNode>().First(n => n.Text == text)).Nodes;
+            return node;
+        });
+
+        // Clicks a tree node with the left button, as the user does, through the tree's own handler.
+        private static void Click(Main main, TreeNode node) => Ui.Run(() =>
+        {
+            node.EnsureVisible();
+            var args = new TreeNodeMouseClickEventArgs(node, MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2);
+            Ui.Call(main, "treeView1_NodeMouseClick", Tree(main), args);
+        });
+
+        private static string[] Tiles(Main main) => Ui.Run(() =>
+            Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().Select(c => Path.GetFileName(c.Tag.ToString())).OrderBy(t => t).ToArray());
+
+        private static void WaitTiles(Main main, params string[] names) =>
+            Ui.WaitUntil(() => Tiles(main).SequenceEqual(names.OrderBy(n => n)));
+
+        // Clears the tiles, clicks the node and waits for exactly these tiles.
+        private static void ClickFor(Main main, TreeNode node, params string[] names)
+        {
+            Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Clear());
+            Click(main, node);
+            WaitTiles(main, names);
+        }
+
+        [Fact]
+        public void Load_builds_projects_without_watchdirs_and_the_recent_folders()
+        {
+            string media = Library();
+            string recent = TestMedia.NewFolder();
+            Ui.Run(() => { });
+            string list = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MB");
+            Directory.CreateDirectory(list);
+            File.WriteAllText(Path.Combine(list, "RecentFolders.txt"), recent + "\n");
+
+            Main main = Open();
+
+            Assert.Equal(new[] { "Interviews", "Trailers" }, Ui.Run(() => Node(main, "Library", "Projects", Path.GetFileName(media)).Nodes.Cast<TreeNode>().Select(n => n.Text).OrderBy(t => t).ToArray()));
+            Assert.Equal(recent, Ui.Run(() => Node(main, "Library", "Folders", Path.GetFileName(recent)).Tag));
+            File.Delete(Path.Combine(list, "RecentFolders.txt"));
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Folder_click_lists_subfolders_and_files_as_tiles_with_thumbnail_and_duration()
+        {
+            string media = Library();
+            Main main = Open();
+            File.Delete(Path.Combine(Application.StartupPath, "temp", "beta.png"));
+
+            Click(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"));
+
+            WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            Panel beta = Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Panel>().First(c => c.Tag.ToString().EndsWith("beta.mp4")));
+            Assert.Equal("00:00:03", Ui.Run(() => beta.Controls[1].Controls[1].Text).Substring(0, 8));
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, "temp", "beta.png")));
+            Assert.NotNull(Ui.Run(() => ((PictureBox)beta.Controls[0].Controls[0]).Image));
+            Assert.Equal(Path.GetFileName(media) + " >> Interviews", Ui.Run(() => Ui.Get<Control>(main, "m_DockableLibraryTab").Text));
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void All_and_the_added_bins_list_the_files_created_in_their_period()
+        {
+            string media = Library();
+            string old = Path.Combine(media, "Trailers", "old.txt");
+            File.WriteAllText(old, "old");
+            DateTime lastMonth = DateTime.Today.AddDays(1 - DateTime.Today.Day).AddMonths(-1).AddDays(14);
+            File.SetLastWriteTime(old, lastMonth);
+            Assert.Equal(lastMonth, new FileInfo(old).CreationTime);
+            Main main = Open();
+            string[] folders = { "Interviews", "Trailers", "watchdir1" };
+            string[] recent = folders.Concat(new[] { "alpha.mp4", "beta.mp4", "notes.txt", "gamma.mp4" }).ToArray();
+
+            ClickFor(main, Node(main, "Library", "All"), recent.Append("old.txt").ToArray());
+            foreach (string bin in new[] { "Added Today", "Added This Week", "Added This Month" })
+                ClickFor(main, Node(main, "Library", "Search Bins", bin), recent);
+            ClickFor(main, Node(main, "Library", "Search Bins", "Added Last Month"), folders.Append("old.txt").ToArray());
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void List_grid_and_folder_sync_relist_the_folder_and_a_list_label_click_fills_the_preview()
+        {
+            string media = Library();
+            Main main = Open();
+            FlowLayoutPanel panel = Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1");
+            string[] entries = { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" };
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), entries);
+
+            Ui.Run(() => Ui.Get<ToolStripButton>(main, "toolStripListView").PerformClick());
+            WaitTiles(main, entries);
+            Assert.True(Ui.Run(() => panel.FlowDirection == FlowDirection.TopDown && panel.Controls.Cast<Control>().All(t => !t.Controls[0].Visible && t.Controls[1].Controls[0].Visible)));
+
+            Ui.Run(() => Ui.Get<ToolStripButton>(main, "toolStripGridView").PerformClick());
+            WaitTiles(main, entries);
+            Assert.True(Ui.Run(() => panel.FlowDirection == FlowDirection.LeftToRight && panel.Controls.Cast<Control>().All(t => t.Controls[0].Visible)));
+
+            Ui.Run(() => Ui.Get<ToolStripButton>(main, "toolStripFolderSync").PerformClick());
+            Ui.WaitUntil(() => panel.Controls.Count == 4 && panel.Controls.Cast<Control>().All(c => c is Label));
+            Assert.Equal(new[] { "Raw", "alpha", "beta", "notes" }, Ui.Run(() => panel.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t, StringComparer.Ordinal).ToArray()));
+
+            Label beta = Ui.Run(() => panel.Controls.Cast<Label>().First(l => l.Text == "beta"));
+            Ui.Run(() => Ui.Call(main, "AssetName_MouseClick", beta, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)));
+            Assert.Equal(System.Drawing.Color.LimeGreen, Ui.Run(() => beta.ForeColor));
+            Assert.Equal(new object[] { Path.Combine(media, "Interviews", "beta.mp4") }, Ui.Get<System.Collections.ArrayList>(main, "SelectedMedia").ToArray());
+            Assert.Equal("beta", Ui.Run(() => Ui.Get<Label>(main, "lblTile").Text));
+            Assert.StartsWith("00:00:03", Ui.Run(() => Ui.Get<Label>(main, "lblMetaDuration").Text));
+            Ui.Run(main.Dispose);
+        }
+    }
+}
