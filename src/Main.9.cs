@@ -547,17 +547,6 @@ namespace PriveVel
                     control = control1;
                     editPicName = item.Name;
                     filename = item.Tag.ToString();
-                    if (control2 != null)
-                        if (control2.BackColor == System.Drawing.Color.SteelBlue)
-                            if (controlDockTop.BackColor == System.Drawing.Color.SteelBlue)
-                            {
-                                SelectedMedia.Add(filename);
-                                SelectedControl.Add(control);
-                                SelectedControl2.Add(control2);
-                                SelectedControlDockTop.Add(controlDockTop);
-                                SelectedPicLbl1.Add(ctrPicLbl1);
-                                SelectedPicLbl2.Add(ctrPicLbl2);
-                            }
                     for (int count = 0; count < control.Controls.Count; count++)
                     {
                         if (count == 1)
@@ -584,6 +573,17 @@ namespace PriveVel
                             ctrPicLbl2 = ctrPicLbl.Controls[cnt];
                         }
                     }
+                    if (control2 != null)
+                        if (control2.BackColor == System.Drawing.Color.SteelBlue)
+                            if (controlDockTop.BackColor == System.Drawing.Color.SteelBlue)
+                            {
+                                SelectedMedia.Add(filename);
+                                SelectedControl.Add(control);
+                                SelectedControl2.Add(control2);
+                                SelectedControlDockTop.Add(controlDockTop);
+                                SelectedPicLbl1.Add(ctrPicLbl1);
+                                SelectedPicLbl2.Add(ctrPicLbl2);
+                            }
 
                     panel10.Visible = true;
 

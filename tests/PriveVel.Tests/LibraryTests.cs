@@ -13,12 +13,19 @@ namespace PriveVel.Tests
         private static string Library()
         {
             string media = TestMedia.NewFolder("Interviews", "Trailers", "watchdir1", Path.Combine("Interviews", "Raw"));
-            TestMedia.Clip(Path.Combine(media, "Interviews", "alpha.mp4"));
+            Title(TestMedia.Clip(Path.Combine(media, "Interviews", "alpha.mp4")), "Sunrise");
             TestMedia.Clip(Path.Combine(media, "Interviews", "beta.mp4"), 3);
             File.WriteAllText(Path.Combine(media, "Interviews", "notes.txt"), "notes");
             TestMedia.Clip(Path.Combine(media, "Trailers", "gamma.mp4"));
             Properties.Settings.Default.MediaPath = media;
             return media;
+        }
+
+        private static void Title(string clip, string title)
+        {
+            File.Move(clip, clip + ".mp4");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg", $"-loglevel error -i \"{clip}.mp4\" -metadata title={title} -c copy \"{clip}\"") { UseShellExecute = false }).WaitForExit();
+            File.Delete(clip + ".mp4");
         }
 
         private static Main Open() => Ui.Run(() => { Main m = new Main(); m.Show(); return m; });
@@ -44,6 +51,13 @@ namespace PriveVel.Tests
 
         private static string[] Tiles(Main main) => Ui.Run(() =>
             Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().Select(c => Path.GetFileName(c.Tag.ToString())).OrderBy(t => t).ToArray());
+
+        private static Control Tile(Main main, string name) => Ui.Run(() =>
+            Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().First(c => Path.GetFileName(c.Tag.ToString()) == name));
+
+        private static PictureBox Picture(Control tile) => Ui.Run(() => (PictureBox)tile.Controls[0].Controls[0]);
+
+        private static void Press(Main main, string button) => Ui.Run(() => Ui.Get<ToolStripItem>(main, button).PerformClick());
 
         private static void WaitTiles(Main main, params string[] names) =>
             Ui.WaitUntil(() => Tiles(main).SequenceEqual(names.OrderBy(n => n)));
@@ -139,6 +153,84 @@ namespace PriveVel.Tests
             Assert.Equal(new object[] { Path.Combine(media, "Interviews", "beta.mp4") }, Ui.Get<System.Collections.ArrayList>(main, "SelectedMedia").ToArray());
             Assert.Equal("beta", Ui.Run(() => Ui.Get<Label>(main, "lblTile").Text));
             Assert.StartsWith("00:00:03", Ui.Run(() => Ui.Get<Label>(main, "lblMetaDuration").Text));
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void Folder_tile_double_click_opens_that_folder_as_tiles()
+        {
+            string media = Library();
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media)), "Interviews", "Trailers", "watchdir1");
+
+            Ui.Run(() => Ui.Call(main, "folder_thumbnail_MouseDoubleClick", Picture(Tile(main, "Interviews")), new MouseEventArgs(MouseButtons.Left, 2, 2, 2, 0)));
+
+            WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void File_name_search_lists_the_matching_files_under_the_selected_folder()
+        {
+            string media = Library();
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media)), "Interviews", "Trailers", "watchdir1");
+            TextBox search = Ui.Get<TextBox>(main, "txtSearchFile");
+            Ui.Run(() => search.Text = "et");
+
+            Ui.Run(() => Ui.Call(main, "txtSearchFile_KeyDown", search, new KeyEventArgs(Keys.Return)));
+
+            WaitTiles(main, "Interviews", "Trailers", "watchdir1", "beta.mp4");
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Metadata_search_lists_files_whose_key_starts_with_the_text_and_clear_and_refresh_relist()
+        {
+            string media = Library();
+            Main main = Open();
+            string[] interviews = { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" };
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), interviews);
+
+            Ui.Run(() => Ui.Call(main, "BtnAdvanceSearchNew_Click", Ui.Get<Button>(main, "BtnAdvanceSearchNew"), EventArgs.Empty));
+            Assert.True(Ui.Run(() => Ui.Get<Panel>(main, "hideSearchPanel").Visible));
+            Ui.Run(() => { Ui.Get<ComboBox>(main, "cmbSearch").SelectedItem = "title"; Ui.Get<TextBox>(main, "txtSearch").Text = "Sun"; });
+            Ui.Run(() => Ui.Get<Button>(main, "btnAdvanceSearch").PerformClick());
+            WaitTiles(main, "Interviews", "Trailers", "watchdir1", "alpha.mp4");
+
+            Ui.Run(() => Ui.Get<Button>(main, "btnClear").PerformClick());
+            WaitTiles(main, interviews);
+            Assert.Equal("", Ui.Run(() => Ui.Get<TextBox>(main, "txtSearch").Text));
+            Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Clear());
+            Ui.Run(() => Ui.Get<Button>(main, "btnRefresh").PerformClick());
+            WaitTiles(main, interviews);
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Select_all_highlights_every_tile_and_unselect_all_clears_them()
+        {
+            string media = Library();
+            Main main = Open();
+            string[] interviews = { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" };
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), interviews);
+            System.Collections.ArrayList selected = Ui.Get<System.Collections.ArrayList>(main, "SelectedMedia");
+            Func<System.Drawing.Color[]> colours = () => Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().Select(t => t.BackColor).Distinct().ToArray());
+
+            foreach (string unselect in new[] { "toolStripUnselectAll", "BtnUnSelectAll" })
+            {
+                Press(main, "toolStripSelectAll");
+                Ui.WaitUntil(() => selected.Count == 4);
+                Assert.Equal(new[] { System.Drawing.Color.SteelBlue }, colours());
+                Assert.Equal(new[] { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" }, Ui.Run(() => selected.Cast<string>().Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray()));
+
+                if (unselect == "BtnUnSelectAll")
+                    Ui.Run(() => Ui.Get<Button>(main, unselect).PerformClick());
+                else
+                    Press(main, unselect);
+                Assert.Empty(Ui.Run(() => selected.ToArray()));
+                Assert.Equal(new[] { System.Drawing.Color.Transparent }, colours());
+            }
             Ui.Run(main.Dispose);
         }
     }
