@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -58,6 +59,18 @@ namespace PriveVel.Tests
         private static PictureBox Picture(Control tile) => Ui.Run(() => (PictureBox)tile.Controls[0].Controls[0]);
 
         private static void Press(Main main, string button) => Ui.Run(() => Ui.Get<ToolStripItem>(main, button).PerformClick());
+
+        // Answers Mono's folder dialog (a CommonDialog.DialogForm) with the folder and OK.
+        private static void AnswerFolderDialog(string folder)
+        {
+            Form form = Ui.WaitForForm("DialogForm");
+            Ui.Run(() =>
+            {
+                var dialog = (FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+                typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, folder);
+                ((Button)typeof(FolderBrowserDialog).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
+            });
+        }
 
         private static void WaitTiles(Main main, params string[] names) =>
             Ui.WaitUntil(() => Tiles(main).SequenceEqual(names.OrderBy(n => n)));
@@ -231,6 +244,69 @@ namespace PriveVel.Tests
                 Assert.Empty(Ui.Run(() => selected.ToArray()));
                 Assert.Equal(new[] { System.Drawing.Color.Transparent }, colours());
             }
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void Find_duplicates_keeps_the_first_of_each_set_and_moves_the_others_then_finds_none()
+        {
+            string media = Library();
+            string folder = Path.Combine(media, "Interviews");
+            File.Copy(Path.Combine(folder, "alpha.mp4"), Path.Combine(folder, "alpha copy.mp4"));
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), "Raw", "alpha.mp4", "alpha copy.mp4", "beta.mp4", "notes.txt");
+            string first = Directory.GetFiles(folder).First(f => f.Contains("alpha"));
+
+            Press(main, "tbFindDuplicate");
+
+            Ui.WaitUntil(() => Tiles(main).Contains("Duplicates") && Tiles(main).Length == 5);
+            Assert.Equal(new[] { Path.GetFileName(first) }, Directory.GetFiles(folder, "alpha*").Select(Path.GetFileName));
+            Assert.Single(Directory.GetFiles(Path.Combine(folder, "Duplicates")), f => f.Contains("alpha") && Path.GetFileName(f) != Path.GetFileName(first));
+            Ui.Post(() => Ui.Get<ToolStripItem>(main, "tbFindDuplicate").PerformClick());
+            Assert.Contains("No duplicate files found.", Ui.AnswerMessageBox(DialogResult.OK));
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Archive_moves_the_selected_file_into_the_archive_folder_and_relists()
+        {
+            string media = Library();
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)));
+
+            Press(main, "arkiveToolStripMenuItem");
+
+            Assert.True(File.Exists(Path.Combine(media, "Interviews", "Archive", "beta.mp4")));
+            Assert.False(File.Exists(Path.Combine(media, "Interviews", "beta.mp4")));
+            WaitTiles(main, "Archive", "Raw", "alpha.mp4", "notes.txt");
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void Browse_folder_adds_lists_and_keeps_the_folder_and_remove_folder_takes_it_off()
+        {
+            Library();
+            string folder = TestMedia.NewFolder("Sub");
+            File.WriteAllText(Path.Combine(folder, "readme.txt"), "x");
+            Main main = Open();
+
+            Ui.Post(() => Ui.Get<ToolStripItem>(main, "browseFolderToolStripMenuItem").PerformClick());
+            AnswerFolderDialog(folder);
+
+            WaitTiles(main, "Sub", "readme.txt");
+            Assert.Equal(folder, Ui.Run(() => Node(main, "Library", "Folders", Path.GetFileName(folder)).Tag));
+            Ui.Run(main.Dispose);
+            main = Open();
+            TreeNode added = Node(main, "Library", "Folders", Path.GetFileName(folder));
+            ClickFor(main, added, "Sub", "readme.txt");
+
+            Press(main, "removeFolderToolStripMenuItem");
+
+            Assert.Empty(Ui.Run(() => Node(main, "Library", "Folders").Nodes.Cast<TreeNode>().ToArray()));
+            Ui.Run(main.Dispose);
+            main = Open();
+            Assert.Empty(Ui.Run(() => Node(main, "Library", "Folders").Nodes.Cast<TreeNode>().ToArray()));
             Ui.Run(main.Dispose);
         }
     }
