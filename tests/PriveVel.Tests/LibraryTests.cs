@@ -60,6 +60,14 @@ namespace PriveVel.Tests
 
         private static void Press(Main main, string button) => Ui.Run(() => Ui.Get<ToolStripItem>(main, button).PerformClick());
 
+        // A click on an item of the tree's menu: Mono's PerformClick raises the item's Click but not the menu's ItemClicked.
+        private static void TreeMenu(Main main, string item) => Ui.Run(() =>
+        {
+            ToolStripItem clicked = Ui.Get<ToolStripItem>(main, item);
+            Ui.Call(main, "contextMenuStrip2_ItemClicked", Ui.Get<ContextMenuStrip>(main, "contextMenuStrip2"), new ToolStripItemClickedEventArgs(clicked));
+            clicked.PerformClick();
+        });
+
         // Answers Mono's folder dialog (a CommonDialog.DialogForm) with the folder and OK.
         private static void AnswerFolderDialog(string folder)
         {
@@ -301,12 +309,85 @@ namespace PriveVel.Tests
             TreeNode added = Node(main, "Library", "Folders", Path.GetFileName(folder));
             ClickFor(main, added, "Sub", "readme.txt");
 
-            Press(main, "removeFolderToolStripMenuItem");
+            TreeMenu(main, "removeFolderToolStripMenuItem");
 
             Assert.Empty(Ui.Run(() => Node(main, "Library", "Folders").Nodes.Cast<TreeNode>().ToArray()));
             Ui.Run(main.Dispose);
             main = Open();
             Assert.Empty(Ui.Run(() => Node(main, "Library", "Folders").Nodes.Cast<TreeNode>().ToArray()));
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void Tree_menu_refresh_collapse_expand_and_f2_rename_show_in_the_tree()
+        {
+            string media = Library();
+            string root = Path.GetFileName(media);
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", root, "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            Directory.CreateDirectory(Path.Combine(media, "Extras"));
+            File.WriteAllText(Path.Combine(media, "Interviews", "new.txt"), "new");
+
+            TreeMenu(main, "refreshToolStripMenuItem2");
+
+            Assert.NotNull(Node(main, "Library", "Projects", root, "Extras"));
+            WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt", "new.txt");
+            ToolStripItem toggle = Ui.Get<ToolStripItem>(main, "collapseAllToolStripMenuItem");
+            TreeMenu(main, "collapseAllToolStripMenuItem");
+            Assert.Equal((false, "Expand All"), Ui.Run(() => (Node(main, "Library", "Projects").IsExpanded, toggle.Text)));
+            TreeMenu(main, "collapseAllToolStripMenuItem");
+            Assert.Equal((true, "Collapse All"), Ui.Run(() => (Node(main, "Library", "Projects", root).IsExpanded, toggle.Text)));
+
+            ClickFor(main, Node(main, "Library", "Projects", root, "Trailers"), "gamma.mp4");
+            Ui.Post(() => Ui.Call(main, "keyDown", Tree(main), new KeyEventArgs(Keys.F2)));
+            Form box = null;
+            Ui.WaitUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Rename" && f.Visible)) != null);
+            Ui.Run(() => { box.Controls.OfType<TextBox>().Single().Text = "Teasers"; box.AcceptButton.PerformClick(); });
+
+            Ui.WaitUntil(() => Node(main, "Library", "Projects", root).Nodes.Cast<TreeNode>().Any(n => n.Text == "Teasers"));
+            Assert.True(File.Exists(Path.Combine(media, "Teasers", "gamma.mp4")));
+            Assert.False(Directory.Exists(Path.Combine(media, "Trailers")));
+            Ui.Run(main.Dispose);
+        }
+    
+        [Fact]
+        public void Delete_file_removes_the_selected_file_after_the_confirmation()
+        {
+            string media = Library();
+            string beta = Path.Combine(media, "Interviews", "beta.mp4");
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)));
+
+            foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
+            {
+                Ui.Post(() => Ui.Get<ToolStripItem>(main, "deleteToolStripMenuItem1").PerformClick());
+                Assert.Contains("Are you sure you want to delete this file?", Ui.AnswerMessageBox(answer));
+                Ui.Run(() => { });
+                Assert.Equal(answer == DialogResult.No, File.Exists(beta));
+            }
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Application_settings_save_a_new_media_path_and_the_search_suggests_its_files()
+        {
+            Library();
+            string other = TestMedia.NewFolder("Deep");
+            File.WriteAllText(Path.Combine(other, "Deep", "storyboard.txt"), "x");
+            Main main = Open();
+
+            Ui.Post(() => Ui.Get<ToolStripItem>(main, "applicationSettingToolStripMenuItem").PerformClick());
+            Form settings = Ui.WaitForForm("Settings");
+            Ui.Post(() => ((Button)settings.Controls.Find("btnBrowse", true)[0]).PerformClick());
+            AnswerFolderDialog(other);
+            Ui.WaitUntil(() => settings.Controls.Find("txtMediaPath", true)[0].Text == other);
+            Ui.Run(() => ((Button)settings.Controls.Find("btnSave", true)[0]).PerformClick());
+
+            Ui.WaitUntil(() => !settings.Visible && Ui.Get<TextBox>(main, "txtSearchFile").AutoCompleteCustomSource.Count == 1);
+            Assert.Equal("storyboard", Ui.Run(() => Ui.Get<TextBox>(main, "txtSearchFile").AutoCompleteCustomSource[0]));
+            Properties.Settings.Default.Reload();
+            Assert.Equal(other, Properties.Settings.Default.MediaPath);
             Ui.Run(main.Dispose);
         }
     }
