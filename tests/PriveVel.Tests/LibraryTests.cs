@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -31,6 +33,10 @@ namespace PriveVel.Tests
 
         private static Main Open() => Ui.Run(() => { Main m = new Main(); m.Show(); return m; });
 
+        private static FlowLayoutPanel Flow(Main main) => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1");
+
+        private static readonly MouseEventArgs LeftClick = new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0);
+
         private static TreeView Tree(Main main) => Ui.Get<TreeView>(main, "treeView1");
 
         private static TreeNode Node(Main main, params string[] texts) => Ui.Run(() =>
@@ -51,10 +57,10 @@ namespace PriveVel.Tests
         });
 
         private static string[] Tiles(Main main) => Ui.Run(() =>
-            Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().Select(c => Path.GetFileName(c.Tag.ToString())).OrderBy(t => t).ToArray());
+            Flow(main).Controls.Cast<Control>().Select(c => Path.GetFileName(c.Tag.ToString())).OrderBy(t => t).ToArray());
 
         private static Control Tile(Main main, string name) => Ui.Run(() =>
-            Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().First(c => Path.GetFileName(c.Tag.ToString()) == name));
+            Flow(main).Controls.Cast<Control>().First(c => Path.GetFileName(c.Tag.ToString()) == name));
 
         private static PictureBox Picture(Control tile) => Ui.Run(() => (PictureBox)tile.Controls[0].Controls[0]);
 
@@ -86,7 +92,7 @@ namespace PriveVel.Tests
         // Clears the tiles, clicks the node and waits for exactly these tiles.
         private static void ClickFor(Main main, TreeNode node, params string[] names)
         {
-            Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Clear());
+            Ui.Run(() => Flow(main).Controls.Clear());
             Click(main, node);
             WaitTiles(main, names);
         }
@@ -96,7 +102,7 @@ namespace PriveVel.Tests
         {
             string media = Library();
             string recent = TestMedia.NewFolder();
-            Ui.Run(() => { });
+            Ui.Run(() => { }); // Ui has set the run's own ApplicationData
             string list = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "MB");
             Directory.CreateDirectory(list);
             File.WriteAllText(Path.Combine(list, "RecentFolders.txt"), recent + "\n");
@@ -119,14 +125,14 @@ namespace PriveVel.Tests
             Click(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"));
 
             WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
-            Panel beta = Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Panel>().First(c => c.Tag.ToString().EndsWith("beta.mp4")));
+            Panel beta = Ui.Run(() => Flow(main).Controls.Cast<Panel>().First(c => c.Tag.ToString().EndsWith("beta.mp4")));
             Assert.Equal("00:00:03", Ui.Run(() => beta.Controls[1].Controls[1].Text).Substring(0, 8));
             Assert.True(File.Exists(Path.Combine(Application.StartupPath, "temp", "beta.png")));
             Assert.NotNull(Ui.Run(() => ((PictureBox)beta.Controls[0].Controls[0]).Image));
             Assert.Equal(Path.GetFileName(media) + " >> Interviews", Ui.Run(() => Ui.Get<Control>(main, "m_DockableLibraryTab").Text));
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void All_and_the_added_bins_list_the_files_created_in_their_period()
         {
@@ -146,19 +152,23 @@ namespace PriveVel.Tests
             ClickFor(main, Node(main, "Library", "Search Bins", "Added Last Month"), folders.Append("old.txt").ToArray());
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void List_grid_and_folder_sync_relist_the_folder_and_a_list_label_click_fills_the_preview()
         {
             string media = Library();
             Main main = Open();
-            FlowLayoutPanel panel = Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1");
+            FlowLayoutPanel panel = Flow(main);
             string[] entries = { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" };
             ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), entries);
 
             Ui.Run(() => Ui.Get<ToolStripButton>(main, "toolStripListView").PerformClick());
             WaitTiles(main, entries);
             Assert.True(Ui.Run(() => panel.FlowDirection == FlowDirection.TopDown && panel.Controls.Cast<Control>().All(t => !t.Controls[0].Visible && t.Controls[1].Controls[0].Visible)));
+            Label title = Ui.Run(() => (Label)Tile(main, "alpha.mp4").Controls[1].Controls[0]);
+            Ui.Run(() => Ui.Call(main, "lblAssociated1_MouseClick", title, LeftClick));
+            Assert.Equal(new object[] { Path.Combine(media, "Interviews", "alpha.mp4") }, Ui.Get<ArrayList>(main, "SelectedMedia").ToArray());
+            Assert.Equal("alpha", Ui.Run(() => Ui.Get<Label>(main, "lblTile").Text));
 
             Ui.Run(() => Ui.Get<ToolStripButton>(main, "toolStripGridView").PerformClick());
             WaitTiles(main, entries);
@@ -169,14 +179,14 @@ namespace PriveVel.Tests
             Assert.Equal(new[] { "Raw", "alpha", "beta", "notes" }, Ui.Run(() => panel.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t, StringComparer.Ordinal).ToArray()));
 
             Label beta = Ui.Run(() => panel.Controls.Cast<Label>().First(l => l.Text == "beta"));
-            Ui.Run(() => Ui.Call(main, "AssetName_MouseClick", beta, new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)));
-            Assert.Equal(System.Drawing.Color.LimeGreen, Ui.Run(() => beta.ForeColor));
-            Assert.Equal(new object[] { Path.Combine(media, "Interviews", "beta.mp4") }, Ui.Get<System.Collections.ArrayList>(main, "SelectedMedia").ToArray());
+            Ui.Run(() => Ui.Call(main, "AssetName_MouseClick", beta, LeftClick));
+            Assert.Equal(Color.LimeGreen, Ui.Run(() => beta.ForeColor));
+            Assert.Equal(new object[] { Path.Combine(media, "Interviews", "beta.mp4") }, Ui.Get<ArrayList>(main, "SelectedMedia").ToArray());
             Assert.Equal("beta", Ui.Run(() => Ui.Get<Label>(main, "lblTile").Text));
             Assert.StartsWith("00:00:03", Ui.Run(() => Ui.Get<Label>(main, "lblMetaDuration").Text));
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void Folder_tile_double_click_opens_that_folder_as_tiles()
         {
@@ -213,7 +223,7 @@ namespace PriveVel.Tests
             string[] interviews = { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" };
             ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), interviews);
 
-            Ui.Run(() => Ui.Call(main, "BtnAdvanceSearchNew_Click", Ui.Get<Button>(main, "BtnAdvanceSearchNew"), EventArgs.Empty));
+            Ui.Run(() => Ui.Get<Button>(main, "BtnAdvanceSearchNew").PerformClick());
             Assert.True(Ui.Run(() => Ui.Get<Panel>(main, "hideSearchPanel").Visible));
             Ui.Run(() => { Ui.Get<ComboBox>(main, "cmbSearch").SelectedItem = "title"; Ui.Get<TextBox>(main, "txtSearch").Text = "Sun"; });
             Ui.Run(() => Ui.Get<Button>(main, "btnAdvanceSearch").PerformClick());
@@ -222,7 +232,7 @@ namespace PriveVel.Tests
             Ui.Run(() => Ui.Get<Button>(main, "btnClear").PerformClick());
             WaitTiles(main, interviews);
             Assert.Equal("", Ui.Run(() => Ui.Get<TextBox>(main, "txtSearch").Text));
-            Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Clear());
+            Ui.Run(() => Flow(main).Controls.Clear());
             Ui.Run(() => Ui.Get<Button>(main, "btnRefresh").PerformClick());
             WaitTiles(main, interviews);
             Ui.Run(main.Dispose);
@@ -235,14 +245,14 @@ namespace PriveVel.Tests
             Main main = Open();
             string[] interviews = { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" };
             ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), interviews);
-            System.Collections.ArrayList selected = Ui.Get<System.Collections.ArrayList>(main, "SelectedMedia");
-            Func<System.Drawing.Color[]> colours = () => Ui.Run(() => Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls.Cast<Control>().Select(t => t.BackColor).Distinct().ToArray());
+            ArrayList selected = Ui.Get<ArrayList>(main, "SelectedMedia");
+            Func<Color[]> colours = () => Ui.Run(() => Flow(main).Controls.Cast<Control>().Select(t => t.BackColor).Distinct().ToArray());
 
             foreach (string unselect in new[] { "toolStripUnselectAll", "BtnUnSelectAll" })
             {
                 Press(main, "toolStripSelectAll");
                 Ui.WaitUntil(() => selected.Count == 4);
-                Assert.Equal(new[] { System.Drawing.Color.SteelBlue }, colours());
+                Assert.Equal(new[] { Color.SteelBlue }, colours());
                 Assert.Equal(new[] { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" }, Ui.Run(() => selected.Cast<string>().Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray()));
 
                 if (unselect == "BtnUnSelectAll")
@@ -250,11 +260,11 @@ namespace PriveVel.Tests
                 else
                     Press(main, unselect);
                 Assert.Empty(Ui.Run(() => selected.ToArray()));
-                Assert.Equal(new[] { System.Drawing.Color.Transparent }, colours());
+                Assert.Equal(new[] { Color.Transparent }, colours());
             }
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void Find_duplicates_keeps_the_first_of_each_set_and_moves_the_others_then_finds_none()
         {
@@ -281,7 +291,7 @@ namespace PriveVel.Tests
             string media = Library();
             Main main = Open();
             ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
-            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)));
+            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), LeftClick));
 
             Press(main, "arkiveToolStripMenuItem");
 
@@ -290,7 +300,7 @@ namespace PriveVel.Tests
             WaitTiles(main, "Archive", "Raw", "alpha.mp4", "notes.txt");
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void Browse_folder_adds_lists_and_keeps_the_folder_and_remove_folder_takes_it_off()
         {
@@ -304,6 +314,8 @@ namespace PriveVel.Tests
 
             WaitTiles(main, "Sub", "readme.txt");
             Assert.Equal(folder, Ui.Run(() => Node(main, "Library", "Folders", Path.GetFileName(folder)).Tag));
+            Press(main, "toolStripListView"); // no tree click yet: BindListView lists the folder's files as labels
+            Ui.WaitUntil(() => Flow(main).Controls.Cast<Control>().Select(c => c is Label ? c.Text : "tile").SequenceEqual(new[] { "readme" }));
             Ui.Run(main.Dispose);
             main = Open();
             TreeNode added = Node(main, "Library", "Folders", Path.GetFileName(folder));
@@ -317,7 +329,7 @@ namespace PriveVel.Tests
             Assert.Empty(Ui.Run(() => Node(main, "Library", "Folders").Nodes.Cast<TreeNode>().ToArray()));
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void Tree_menu_refresh_collapse_expand_and_f2_rename_show_in_the_tree()
         {
@@ -349,7 +361,7 @@ namespace PriveVel.Tests
             Assert.False(Directory.Exists(Path.Combine(media, "Trailers")));
             Ui.Run(main.Dispose);
         }
-    
+
         [Fact]
         public void Delete_file_removes_the_selected_file_after_the_confirmation()
         {
@@ -357,13 +369,13 @@ namespace PriveVel.Tests
             string beta = Path.Combine(media, "Interviews", "beta.mp4");
             Main main = Open();
             ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
-            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), new MouseEventArgs(MouseButtons.Left, 1, 2, 2, 0)));
+            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), LeftClick));
 
             foreach (DialogResult answer in new[] { DialogResult.No, DialogResult.Yes })
             {
                 Ui.Post(() => Ui.Get<ToolStripItem>(main, "deleteToolStripMenuItem1").PerformClick());
                 Assert.Contains("Are you sure you want to delete this file?", Ui.AnswerMessageBox(answer));
-                Ui.Run(() => { });
+                Ui.Run(() => { }); // the handler has returned
                 Assert.Equal(answer == DialogResult.No, File.Exists(beta));
             }
             Ui.Run(main.Dispose);
