@@ -214,7 +214,7 @@ namespace PriveVel
                                 // which every TimeSpan under one day has.
                                 lblMetaDuration.Text = mediaInfo.Duration.ToString().Substring(0, 8) + ":00"; // 00:00:00:00
 
-                                string imageSource = ShowFolderMedia.GetThumbnailImage(filename, Application.StartupPath + @"\temp", Path.GetFileNameWithoutExtension(filename));
+                                string imageSource = ShowFolderMedia.GetThumbnailImage(filename, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filename));
                                 Thread.Sleep(50);
                                 Image finalImgSrc;
                                 // An empty path means no thumbnail was produced, so the built-in
@@ -357,7 +357,7 @@ namespace PriveVel
                     {
                         // For non-media items a thumbnail is still shown in the player area as a
                         // preview.
-                        string imageSource = ShowFolderMedia.GetThumbnailImage(filename, Application.StartupPath + @"\temp", Path.GetFileNameWithoutExtension(filename));
+                        string imageSource = ShowFolderMedia.GetThumbnailImage(filename, Path.Combine(Application.StartupPath, "temp"), Path.GetFileNameWithoutExtension(filename));
                         Thread.Sleep(50);
                         
                         Image finalImgSrc;

@@ -1049,9 +1049,9 @@ namespace PriveVel
                                 // cleared from this dialog.
                                 if (metadatavalue != "")
                                 {
-                                    // Each key is written as a dash box, with "0000" put in front
-                                    // of the key for both the mean and the name.
-                                    m.SetDashBox("0000" + client, "0000" + client, metadatavalue);
+                                    // Each key is written as a dash box, its mean "0000" and the
+                                    // key, its name the key, the tag name FFProbe reads back.
+                                    m.SetDashBox("0000" + client, client, metadatavalue);
                                 }
                             }
                             f.Save();

@@ -698,9 +698,9 @@ namespace PriveVel
 
 
         /// <summary>
-        /// The player time is moved back by fRate milliseconds. Files ending in ".mp3" use 38, and
-        /// others use the stream's frames per second. The step happens only when the time is
-        /// greater than fRate, so the time never goes below zero.
+        /// The player time is moved back by one frame, 1000 / fRate milliseconds. Files ending in
+        /// ".mp3" use 38, and others use the stream's frames per second. The step happens only when
+        /// the time is greater than one frame, so the time never goes below zero.
         /// </summary>
         private void prevFrameTSBtn_Click(object sender, EventArgs e)
         {
@@ -716,9 +716,9 @@ namespace PriveVel
                 fRate = vlcControl1.VlcMediaPlayer.FramesPerSecond;
             }
 
-            if (vlcControl1.VlcMediaPlayer.Time > fRate)
+            if (vlcControl1.VlcMediaPlayer.Time > 1000 / fRate)
             {
-                vlcControl1.VlcMediaPlayer.Time = (long)(vlcControl1.VlcMediaPlayer.Time - fRate);
+                vlcControl1.VlcMediaPlayer.Time = (long)(vlcControl1.VlcMediaPlayer.Time - 1000 / fRate);
 
                 try
                 {
@@ -772,11 +772,11 @@ namespace PriveVel
             {
                 fRate = vlcControl1.VlcMediaPlayer.FramesPerSecond;
             }
-            // The forward step happens only when time plus fRate stays below Length, so it never
-            // goes past the end of the media.
-            if (vlcControl1.VlcMediaPlayer.Length > vlcControl1.VlcMediaPlayer.Time + fRate)
+            // The forward step happens only when time plus one frame stays below Length, so it
+            // never goes past the end of the media.
+            if (vlcControl1.VlcMediaPlayer.Length > vlcControl1.VlcMediaPlayer.Time + 1000 / fRate)
             {
-                vlcControl1.VlcMediaPlayer.Time = (long)(vlcControl1.VlcMediaPlayer.Time + fRate);
+                vlcControl1.VlcMediaPlayer.Time = (long)(vlcControl1.VlcMediaPlayer.Time + 1000 / fRate);
                 try
                 {
                     colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / (int)((1000 / fRate)));

@@ -491,7 +491,6 @@ namespace PriveVel
                         System.Threading.Thread.Sleep(100);
                         TagLib.File f = TagLib.File.Create(SelectedMedia[i].ToString());
                         TagLib.Mpeg4.AppleTag apl = (TagLib.Mpeg4.AppleTag)f.GetTag(TagLib.TagTypes.Apple);
-                        f.Tag.Title = "My Own Song";
                         for (int j = 0; j < DGVmetadata.Rows.Count; j++)
                         {
                             string lables = DGVmetadata.Rows[j].Cells[0].Value.ToString();
@@ -504,7 +503,7 @@ namespace PriveVel
                                 string values = DGVmetadata.Rows[j].Cells[1].Value.ToString();
                                 if (values != "")
                                 {
-                                    apl.SetDashBox("0000" + lables, "0000" + lables, values);
+                                    apl.SetDashBox("0000" + lables, lables, values);
                                 }
                             }
                         }

@@ -31,7 +31,7 @@ namespace PriveVel
                 
                 // The thumbnail is named after fileName, not the video path, so two videos with
                 // the same fileName share one cached image.
-                string pic_name = thumbnailPath + "\\" + fileName + ".png";
+                string pic_name = Path.Combine(thumbnailPath, fileName + ".png");
                 if (File.Exists(pic_name))
                 {
                     return pic_name;

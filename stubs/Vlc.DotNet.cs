@@ -97,11 +97,14 @@ namespace Vlc.DotNet.Core
             this.mediaPlayer = mediaPlayer;
         }
 
-        /// <summary>Volume in percent (0 = mute, 100 = 0 dB).</summary>
+        private int? volume;
+
+        /// <summary>Volume in percent (0 = mute, 100 = 0 dB). libvlc answers 0 here whatever was set
+        /// (its dummy sound output keeps none), so the volume last set is answered.</summary>
         public int Volume
         {
-            get { return mediaPlayer.Player.Volume; }
-            set { mediaPlayer.Player.Volume = value; }
+            get { return volume ?? mediaPlayer.Player.Volume; }
+            set { mediaPlayer.Player.Volume = value; volume = value; }
         }
     }
 }
