@@ -735,7 +735,7 @@ namespace PriveVel
 
         private void viewLogsToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            Process.Start(Application.StartupPath + "\\ApplicationLog\\");
+            Process.Start(Path.Combine(Application.StartupPath, "ApplicationLog"));
         }
 
         private void vLCToolStripMenuItem_Click(object sender, EventArgs e)

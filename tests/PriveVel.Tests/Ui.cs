@@ -66,7 +66,8 @@ namespace PriveVel.Tests
         public static string AnswerMessageBox(DialogResult answer)
         {
             Form box = WaitForForm("MessageBox");
-            return Run(() =>
+            // Invoked on the box's own thread: a second Program.Main shows its box on another thread.
+            string answered = (string)box.Invoke(new Func<string>(() =>
             {
                 string text = string.Join(" ", box.Controls.Cast<Control>().Select(c => c.Text).Append(box.Text));
                 FieldInfo msg = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
@@ -75,7 +76,10 @@ namespace PriveVel.Tests
                 box.DialogResult = answer;
                 box.Close();
                 return text;
-            });
+            }));
+            // Its ShowDialog returns only after this: wait for it, or what follows runs inside the closing box's loop.
+            WaitUntil(() => !box.Modal, 10);
+            return answered;
         }
 
         public static T Get<T>(object owner, string name) => (T)Find(owner.GetType(), name).GetValue(owner);
