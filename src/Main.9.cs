@@ -491,7 +491,6 @@ namespace PriveVel
                         System.Threading.Thread.Sleep(100);
                         TagLib.File f = TagLib.File.Create(SelectedMedia[i].ToString());
                         TagLib.Mpeg4.AppleTag apl = (TagLib.Mpeg4.AppleTag)f.GetTag(TagLib.TagTypes.Apple);
-                        f.Tag.Title = "My Own Song";
                         for (int j = 0; j < DGVmetadata.Rows.Count; j++)
                         {
                             string lables = DGVmetadata.Rows[j].Cells[0].Value.ToString();
@@ -504,7 +503,7 @@ namespace PriveVel
                                 string values = DGVmetadata.Rows[j].Cells[1].Value.ToString();
                                 if (values != "")
                                 {
-                                    apl.SetDashBox("0000" + lables, "0000" + lables, values);
+                                    apl.SetDashBox("0000" + lables, lables, values);
                                 }
                             }
                         }
@@ -547,17 +546,6 @@ namespace PriveVel
                     control = control1;
                     editPicName = item.Name;
                     filename = item.Tag.ToString();
-                    if (control2 != null)
-                        if (control2.BackColor == System.Drawing.Color.SteelBlue)
-                            if (controlDockTop.BackColor == System.Drawing.Color.SteelBlue)
-                            {
-                                SelectedMedia.Add(filename);
-                                SelectedControl.Add(control);
-                                SelectedControl2.Add(control2);
-                                SelectedControlDockTop.Add(controlDockTop);
-                                SelectedPicLbl1.Add(ctrPicLbl1);
-                                SelectedPicLbl2.Add(ctrPicLbl2);
-                            }
                     for (int count = 0; count < control.Controls.Count; count++)
                     {
                         if (count == 1)
@@ -584,6 +572,17 @@ namespace PriveVel
                             ctrPicLbl2 = ctrPicLbl.Controls[cnt];
                         }
                     }
+                    if (control2 != null)
+                        if (control2.BackColor == System.Drawing.Color.SteelBlue)
+                            if (controlDockTop.BackColor == System.Drawing.Color.SteelBlue)
+                            {
+                                SelectedMedia.Add(filename);
+                                SelectedControl.Add(control);
+                                SelectedControl2.Add(control2);
+                                SelectedControlDockTop.Add(controlDockTop);
+                                SelectedPicLbl1.Add(ctrPicLbl1);
+                                SelectedPicLbl2.Add(ctrPicLbl2);
+                            }
 
                     panel10.Visible = true;
 
@@ -637,7 +636,7 @@ namespace PriveVel
                                  lblDescription.Text = videoInfo.Streams[0].Width.ToString() + "x" + videoInfo.Streams[0].Height.ToString();
                                  lblMetaDuration.Text = videoInfo.Duration.ToString().Substring(0,8) + ":" + "00";
                                 //-- get media thumbnail image   
-                                string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.Windows.Forms.Application.StartupPath + "\\temp", System.IO.Path.GetFileNameWithoutExtension(filename));
+                                string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "temp"), System.IO.Path.GetFileNameWithoutExtension(filename));
                                 System.Threading.Thread.Sleep(50);
                                 Image img;
                                 if (imgs == "")
@@ -711,7 +710,7 @@ namespace PriveVel
                     {
                         try
                         {
-                            string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.Windows.Forms.Application.StartupPath + "\\temp", System.IO.Path.GetFileNameWithoutExtension(filename));
+                            string imgs = ShowFolderMedia.GetThumbnailImage(filename, System.IO.Path.Combine(System.Windows.Forms.Application.StartupPath, "temp"), System.IO.Path.GetFileNameWithoutExtension(filename));
                             System.Threading.Thread.Sleep(50);
                             Image img;
                             if (imgs == "")
