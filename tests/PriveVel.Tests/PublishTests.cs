@@ -1,0 +1,102 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Amazon.S3;
+using Amazon.S3.Model;
+using Azure.Storage.Blobs;
+using Xunit;
+
+namespace PriveVel.Tests
+{
+    /// <summary>Publish: the dialog's targets, each publishing the selected clip to its server on 127.0.0.1.</summary>
+    public class PublishTests
+    {
+        private static readonly string S3Url = Environment.GetEnvironmentVariable("PRIVEVEL_S3_URL") ?? "http://127.0.0.1:4568";
+        private static readonly string StubDir = Environment.GetEnvironmentVariable("PRIVEVEL_STUB_DIR");
+        private static readonly string FtpDir = Environment.GetEnvironmentVariable("PRIVEVEL_FTP_DIR");
+        private readonly string id = Guid.NewGuid().ToString("N").Substring(0, 6);
+        private readonly string dir = TestMedia.NewFolder();
+        private readonly string clip;
+        private readonly Main main;
+
+        // The main window lists dir and the clip's tile is clicked, which selects it for Publish.
+        public PublishTests()
+        {
+            clip = TestMedia.Clip(Path.Combine(dir, "pub" + id + ".mp4"), 1);
+            main = Ui.Run(() =>
+            {
+                Main m = new Main();
+                m.Show();
+                Ui.Set(m, "FbPath", dir);
+                Ui.Call(m, "FillFolderMedia");
+                Ui.Call(m, "pics_MouseClick", Tile(m, clip).Controls[0].Controls[0], new MouseEventArgs(MouseButtons.Left, 1, 10, 10, 0));
+                return m;
+            });
+        }
+
+        private static Control Tile(Main main, string file) =>
+            Ui.Get<FlowLayoutPanel>(main, "flowLayoutPanel1").Controls["Pic-" + Path.GetFileNameWithoutExtension(file)];
+
+        private static AmazonS3Client S3() => new AmazonS3Client("S3RVER", "S3RVER", new AmazonS3Config { ServiceURL = S3Url, ForcePathStyle = true });
+
+        // Opens Publish, chooses the target (its cmbApi text) and fills its fields, then presses Publish or Cancel.
+        private void Publish(string target, bool ok, bool folderSync, params string[] fields)
+        {
+            Ui.Post(() => Ui.Call(main, "publishToolStripMenuItem_Click", null, EventArgs.Empty));
+            Form dialog = Ui.WaitForForm("PublishSettings");
+            Ui.Run(() =>
+            {
+                Ui.Get<ComboBox>(dialog, "cmbApi").SelectedItem = target;
+                for (int i = 0; i < fields.Length; i++)
+                    Ui.Get<TextBox>(dialog, "textBox" + (i + 1)).Text = fields[i];
+                Ui.Get<CheckBox>(dialog, "chkFolderSync").Checked = folderSync;
+                Ui.Get<Button>(dialog, ok ? "btnOK" : "btnCancel").PerformClick();
+            });
+            Ui.WaitUntil(() => !dialog.Visible, 10);
+        }
+
+        // Waits for the upload's end: the status line, the re-listed view (a file added meanwhile gets its
+        // tile) and the bytes at the server.
+        private void Published(string target, Func<byte[]> received, bool relists = true)
+        {
+            Ui.WaitUntil(() => Text("lblDownloadMsg").StartsWith("Your file is successfully uploaded on " + target), 60);
+            Assert.Equal(File.ReadAllBytes(clip), received());
+            if (relists)
+                Ui.WaitUntil(() => Tile(main, Path.Combine(dir, "extra" + id)) != null, 10);
+            Ui.Run(() => { Ui.Get<Vlc.DotNet.Forms.VlcControl>(main, "vlcControl1").Dispose(); main.Dispose(); });
+        }
+
+        private string Text(string control) => Ui.Get<Control>(main, control).Text;
+
+        private void AddFile() => File.Copy(clip, Path.Combine(dir, "extra" + id + ".mp4"));
+
+        [Fact]
+        public void Aws_publishes_the_clip_to_the_bucket_through_the_region_based_client()
+        {
+            string bucket = "aws" + id;
+            S3().PutBucketAsync(bucket).Wait();
+            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", S3Url);
+            Environment.SetEnvironmentVariable("AWS_REQUEST_CHECKSUM_CALCULATION", "WHEN_REQUIRED");
+            AddFile();
+            Publish("AWS S3", true, false, bucket, "S3RVER", "S3RVER", "us-east-1");
+            Published("aws", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
+        }
+
+        // s3rver keeps the SDK's signed-chunk (aws-chunked) body as sent: "size-hex;chunk-signature=...\r\n" data "\r\n".
+        private static byte[] Read(GetObjectResponse obj)
+        {
+            using (MemoryStream copy = new MemoryStream(), data = new MemoryStream())
+            {
+                obj.ResponseStream.CopyTo(copy);
+                byte[] body = copy.ToArray();
+                for (int at = 0, size; at < body.Length && (size = Convert.ToInt32(System.Text.Encoding.ASCII.GetString(body, at, Array.IndexOf(body, (byte)';', at) - at), 16)) > 0; at += size + 2)
+                {
+                    at = Array.IndexOf(body, (byte)'\n', at) + 1;
+                    data.Write(body, at, size);
+                }
+                return data.ToArray();
+            }
+        }
+    }
+}
