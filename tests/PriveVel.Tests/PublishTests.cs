@@ -83,6 +83,85 @@ namespace PriveVel.Tests
             Published("aws", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
         }
 
+        [Fact]
+        public void Lyve_publishes_the_clip_to_the_bucket_at_the_endpoint_url()
+        {
+            string bucket = "lyve" + id;
+            S3().PutBucketAsync(bucket).Wait();
+            AddFile();
+            Publish("Lyve", true, false, bucket, "S3RVER", "S3RVER", S3Url);
+            Published("lyve", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
+        }
+
+        [Fact]
+        public void Datacore_with_folder_sync_publishes_through_the_folder_upload()
+        {
+            string bucket = "dc" + id;
+            S3().PutBucketAsync(bucket).Wait();
+            AddFile();
+            Publish("Datacore", true, true, bucket, "S3RVER", "S3RVER", S3Url);
+            Published("datacore", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
+        }
+
+        [Fact]
+        public void Ftp_puts_the_clip_into_the_remote_directory()
+        {
+            Directory.CreateDirectory(Path.Combine(FtpDir, "in" + id));
+            Publish("FTP", true, false, "/in" + id, "privevel", "privevel", "127.0.0.1", "2121");
+            Published("ftp", () => File.ReadAllBytes(Path.Combine(FtpDir, "in" + id, Path.GetFileName(clip))), false);
+        }
+
+        [Fact]
+        public void Azure_publishes_the_clip_as_a_blob_of_the_container()
+        {
+            AddFile();
+            Publish("Azure", true, false, "UseDevelopmentStorage=true", "c" + id);
+            Published("azure", () => new BlobContainerClient("UseDevelopmentStorage=true", "c" + id).GetBlobClient(Path.GetFileName(clip)).DownloadContent().Value.Content.ToArray());
+        }
+
+        [Fact]
+        public void Backblaze_publishes_the_clip_through_the_b2_upload_url()
+        {
+            AddFile();
+            Publish("Backblaze", true, false, "key" + id, "appkey", "bucket" + id);
+            Published("backblaze", () => Stub("backblaze"));
+        }
+
+        [Fact]
+        public void Youtube_publishes_the_clip_as_a_video()
+        {
+            string[] before = Directory.Exists(Path.Combine(StubDir, "youtube")) ? Directory.GetFiles(Path.Combine(StubDir, "youtube")) : new string[0];
+            AddFile();
+            Publish("YouTube", true, false, "token", "Clip " + id, "a clip");
+            Published("youtube", () => File.ReadAllBytes(Directory.GetFiles(Path.Combine(StubDir, "youtube")).Except(before).Single()));
+        }
+
+        [Fact]
+        public void Vimeo_publishes_the_clip_by_a_tus_upload()
+        {
+            AddFile();
+            Publish("Vimeo", true, false, "token");
+            Published("vimeo", () => Stub("vimeo"));
+        }
+
+        [Fact]
+        public void Frame_publishes_the_clip_as_a_child_asset()
+        {
+            AddFile();
+            Publish("Frame.io", true, false, "token", "root" + id);
+            Published("frame", () => Stub("frame"));
+        }
+
+        [Fact]
+        public void Norvinia_posts_the_clip_to_the_upload_service()
+        {
+            AddFile();
+            Publish("Norvinia", true, false, "user", "password");
+            Published("norvinia", () => Stub("norvinia"));
+        }
+
+        private byte[] Stub(string service) => File.ReadAllBytes(Path.Combine(StubDir, service, Path.GetFileName(clip)));
+
         // s3rver keeps the SDK's signed-chunk (aws-chunked) body as sent: "size-hex;chunk-signature=...\r\n" data "\r\n".
         private static byte[] Read(GetObjectResponse obj)
         {
