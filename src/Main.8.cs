@@ -314,11 +314,9 @@ namespace PriveVel
 
                 string fileNameInS3 = Path.GetFileName(localFilePath);
 
-                Amazon.RegionEndpoint endpoint = Amazon.RegionEndpoint.GetBySystemName(arrayData[3].ToString());
 
                 AmazonS3Config config = new AmazonS3Config
                 {
-                    RegionEndpoint = endpoint,
                     ForcePathStyle = true,
                     ServiceURL = ServiceURL1
                 };
@@ -402,11 +400,9 @@ namespace PriveVel
                 string subDirectoryInBucket = "";
                 string fileNameInS3 = Path.GetFileName(localFilePath);
 
-                Amazon.RegionEndpoint endpoint = Amazon.RegionEndpoint.GetBySystemName(arrayData[3].ToString());
 
                 var config = new AmazonS3Config
                 {
-                    RegionEndpoint = endpoint,
                     ForcePathStyle = true,
                     ServiceURL = arrayData[3].ToString()
                 };

@@ -3,7 +3,7 @@
 # YouTube, Vimeo, Frame.io and the maker's own upload service. It answers exactly the calls the program
 # makes and keeps each file it receives as DIR/<service>/<file name> (YouTube: DIR/youtube/<video id>).
 # Usage: service_stub.py PORT DIR   (listens on 127.0.0.1 only)
-import email.parser, json, os, sys, urllib.parse
+import email.parser, email.policy, json, os, sys, urllib.parse
 from http.server import HTTPServer, BaseHTTPRequestHandler
 
 port, root = int(sys.argv[1]), sys.argv[2]
@@ -60,7 +60,7 @@ class Handler(BaseHTTPRequestHandler):
             name = urllib.parse.quote(asset["name"])
             return self.answer({"id": "asset1", "name": asset["name"], "upload_urls": [base + "/frame/upload/" + name]}, 201)
         if path == "/diss/upload":
-            msg = email.parser.BytesParser().parsebytes(b"Content-Type: " + self.headers["Content-Type"].encode() + b"\r\n\r\n" + data)
+            msg = email.parser.BytesParser(policy=email.policy.default).parsebytes(b"Content-Type: " + self.headers["Content-Type"].encode() + b"\r\n\r\n" + data)
             for part in msg.iter_parts():
                 if part.get_filename():
                     keep("norvinia", part.get_filename(), part.get_payload(decode=True))
