@@ -81,6 +81,7 @@ namespace PriveVel.Tests
             AddFile();
             Publish("AWS S3", true, false, bucket, "S3RVER", "S3RVER", "us-east-1");
             Published("aws", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
+            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", null);
         }
 
         [Fact]
@@ -158,6 +159,30 @@ namespace PriveVel.Tests
             AddFile();
             Publish("Norvinia", true, false, "user", "password");
             Published("norvinia", () => Stub("norvinia"));
+        }
+
+        [Fact]
+        public void Cancel_publishes_nothing_and_publish_during_an_upload_asks_to_wait()
+        {
+            string remote = Path.Combine(FtpDir, "in" + id);
+            Directory.CreateDirectory(remote);
+            Publish("FTP", false, false, "/in" + id, "privevel", "privevel", "127.0.0.1", "2121");
+            System.Threading.Thread.Sleep(2000);
+            Assert.Empty(Directory.GetFiles(remote));
+            Assert.Equal("", Ui.Run(() => Text("lblDownloadMsg")));
+
+            // An FTP server that never greets holds the upload open.
+            System.Net.Sockets.TcpListener silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            Publish("FTP", true, false, "/", "privevel", "privevel", "127.0.0.1", ((System.Net.IPEndPoint)silent.LocalEndpoint).Port.ToString());
+            System.Net.Sockets.TcpClient held = silent.AcceptTcpClient();
+            Ui.Post(() => Ui.Call(main, "publishToolStripMenuItem_Click", null, EventArgs.Empty));
+            Assert.Contains("Upload in progress, please wait for finish..!!!", Ui.AnswerMessageBox(DialogResult.OK));
+            Assert.Empty(Ui.Run(() => Application.OpenForms.Cast<Form>().Where(f => f is PublishSettings).ToList()));
+            held.Close();
+            silent.Stop();
+            Ui.WaitUntil(() => !Ui.Get<bool>(main, "UploadProgress"), 120);
+            Ui.Run(() => { Ui.Get<Vlc.DotNet.Forms.VlcControl>(main, "vlcControl1").Dispose(); main.Dispose(); });
         }
 
         private byte[] Stub(string service) => File.ReadAllBytes(Path.Combine(StubDir, service, Path.GetFileName(clip)));
