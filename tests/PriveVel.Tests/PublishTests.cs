@@ -77,7 +77,6 @@ namespace PriveVel.Tests
             string bucket = "aws" + id;
             S3().PutBucketAsync(bucket).Wait();
             Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", S3Url);
-            Environment.SetEnvironmentVariable("AWS_REQUEST_CHECKSUM_CALCULATION", "WHEN_REQUIRED");
             AddFile();
             Publish("AWS S3", true, false, bucket, "S3RVER", "S3RVER", "us-east-1");
             Published("aws", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
