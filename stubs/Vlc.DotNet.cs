@@ -15,6 +15,8 @@ namespace Vlc.DotNet.Core
         private static LibVLC libVlc;
         private readonly Control owner;
         private MediaPlayer player;
+        // libvlc is called from the UI thread and the program's worker threads: one call at a time.
+        private readonly object sync = new object();
 
         internal VlcMediaPlayer(Control owner)
         {
@@ -42,50 +44,67 @@ namespace Vlc.DotNet.Core
         /// <summary>Position in ms, or -1 when there is no media.</summary>
         public long Time
         {
-            get { return player?.Time ?? -1; }
-            set { Player.Time = value; }
+            get { lock (sync) return player?.Time ?? -1; }
+            set { lock (sync) Player.Time = value; }
         }
 
         /// <summary>Length in ms, or -1 when there is no media.</summary>
-        public long Length => player?.Length ?? -1;
+        public long Length { get { lock (sync) return player?.Length ?? -1; } }
 
         /// <summary>The playing video's frame rate, or 0 when it is not known.</summary>
-        public float FramesPerSecond => player?.Fps ?? 0;
+        public float FramesPerSecond { get { lock (sync) return player?.Fps ?? 0; } }
 
         public void Play()
         {
-            Player.XWindow = (uint)owner.Handle;
-            Player.Play();
+            uint window = (uint)owner.Handle;
+            lock (sync)
+            {
+                Player.XWindow = window;
+                Player.Play();
+            }
         }
 
         /// <summary>Pauses when playing, resumes when paused.</summary>
-        public void Pause() => player?.Pause();
+        public void Pause() { lock (sync) player?.Pause(); }
 
-        public void Stop() => player?.Stop();
+        public void Stop() { lock (sync) player?.Stop(); }
 
         /// <summary>Stops (which also closes the video window) and releases the media and its file.</summary>
         public void ResetMedia()
         {
-            if (player == null)
-                return;
-            player.Stop();
-            player.Media = null;
+            lock (sync)
+            {
+                if (player == null)
+                    return;
+                player.Stop();
+                player.Media = null;
+            }
         }
 
         public void SetMedia(Uri file)
         {
-            using (Media media = new Media(Lib, file))
-                Player.Media = media;
+            lock (sync)
+                using (Media media = new Media(Lib, file))
+                    Player.Media = media;
         }
 
         /// <summary>A file path, or else an MRL such as http://...</summary>
         public void SetMedia(string mrl)
         {
-            using (Media media = new Media(Lib, mrl, File.Exists(mrl) ? FromType.FromPath : FromType.FromLocation))
-                Player.Media = media;
+            lock (sync)
+                using (Media media = new Media(Lib, mrl, File.Exists(mrl) ? FromType.FromPath : FromType.FromLocation))
+                    Player.Media = media;
         }
 
-        public void Dispose() => player?.Dispose();
+        /// <summary>Releases the player; later calls answer as with no media.</summary>
+        public void Dispose()
+        {
+            lock (sync)
+            {
+                player?.Dispose();
+                player = null;
+            }
+        }
     }
 
     public class AudioManagement
