@@ -75,17 +75,6 @@ namespace PriveVel.Tests
         });
 
         // Answers Mono's folder dialog (a CommonDialog.DialogForm) with the folder and OK.
-        private static void AnswerFolderDialog(string folder)
-        {
-            Form form = Ui.WaitForForm("DialogForm");
-            Ui.Run(() =>
-            {
-                var dialog = (FolderBrowserDialog)form.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-                typeof(FolderBrowserDialog).GetField("selectedPath", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(dialog, folder);
-                ((Button)typeof(FolderBrowserDialog).GetField("okButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).PerformClick();
-            });
-        }
-
         private static void WaitTiles(Main main, params string[] names) =>
             Ui.WaitUntil(() => Tiles(main).SequenceEqual(names.OrderBy(n => n)));
 
@@ -310,7 +299,7 @@ namespace PriveVel.Tests
             Main main = Open();
 
             Ui.Post(() => Ui.Get<ToolStripItem>(main, "browseFolderToolStripMenuItem").PerformClick());
-            AnswerFolderDialog(folder);
+            Ui.AnswerFileDialog(folder);
 
             WaitTiles(main, "Sub", "readme.txt");
             Assert.Equal(folder, Ui.Run(() => Node(main, "Library", "Folders", Path.GetFileName(folder)).Tag));
@@ -392,7 +381,7 @@ namespace PriveVel.Tests
             Ui.Post(() => Ui.Get<ToolStripItem>(main, "applicationSettingToolStripMenuItem").PerformClick());
             Form settings = Ui.WaitForForm("Settings");
             Ui.Post(() => ((Button)settings.Controls.Find("btnBrowse", true)[0]).PerformClick());
-            AnswerFolderDialog(other);
+            Ui.AnswerFileDialog(other);
             Ui.WaitUntil(() => settings.Controls.Find("txtMediaPath", true)[0].Text == other);
             Ui.Run(() => ((Button)settings.Controls.Find("btnSave", true)[0]).PerformClick());
 
