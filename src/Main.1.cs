@@ -280,9 +280,20 @@ namespace PriveVel
             if (newName == "" || newName == node.Text)
                 return;
             string newPath = Path.Combine(Path.GetDirectoryName(node.Tag.ToString()), newName);
-            Directory.Move(node.Tag.ToString(), newPath);
+            string oldPath = node.Tag.ToString();
+            Directory.Move(oldPath, newPath);
             node.Text = newName;
             node.Tag = newPath;
+            // The child folders' paths follow the rename.
+            void Follow(TreeNodeCollection children)
+            {
+                foreach (TreeNode child in children)
+                {
+                    child.Tag = newPath + child.Tag.ToString().Substring(oldPath.Length);
+                    Follow(child.Nodes);
+                }
+            }
+            Follow(node.Nodes);
         }
     }
 }

@@ -481,6 +481,9 @@ namespace PriveVel
             {
                 foreach (string file in SelectedMedia)
                 {
+                    // Selected folder tiles (their bare names) stay where they are.
+                    if (!File.Exists(file))
+                        continue;
                     string archive = Path.Combine(Path.GetDirectoryName(file), "Archive");
                     Directory.CreateDirectory(archive);
                     File.Move(file, Path.Combine(archive, Path.GetFileName(file)));

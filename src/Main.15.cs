@@ -128,11 +128,17 @@ namespace PriveVel
                 create.Content = new StringContent(new JObject { ["name"] = Path.GetFileName(localFilePath), ["type"] = "file", ["filetype"] = System.Web.MimeMapping.GetMimeMapping(localFilePath), ["filesize"] = content.Length }.ToString(), Encoding.UTF8, "application/json");
                 HttpResponseMessage created = await publishClient.SendAsync(create);
                 created.EnsureSuccessStatusCode();
-                string uploadUrl = JObject.Parse(await created.Content.ReadAsStringAsync())["upload_urls"][0].ToString();
-                HttpRequestMessage put = new HttpRequestMessage(HttpMethod.Put, uploadUrl) { Content = new ByteArrayContent(content) };
-                put.Content.Headers.ContentType = new MediaTypeHeaderValue(System.Web.MimeMapping.GetMimeMapping(localFilePath));
-                put.Headers.Add("x-amz-acl", "private");
-                (await publishClient.SendAsync(put)).EnsureSuccessStatusCode();
+                // One part of the file for each upload URL, each ceil(size / URLs) bytes, the last one shorter.
+                JArray uploadUrls = (JArray)JObject.Parse(await created.Content.ReadAsStringAsync())["upload_urls"];
+                int partSize = (content.Length + uploadUrls.Count - 1) / uploadUrls.Count;
+                for (int part = 0; part < uploadUrls.Count; part++)
+                {
+                    int offset = Math.Min(part * partSize, content.Length);
+                    HttpRequestMessage put = new HttpRequestMessage(HttpMethod.Put, uploadUrls[part].ToString()) { Content = new ByteArrayContent(content, offset, Math.Min(partSize, content.Length - offset)) };
+                    put.Content.Headers.ContentType = new MediaTypeHeaderValue(System.Web.MimeMapping.GetMimeMapping(localFilePath));
+                    put.Headers.Add("x-amz-acl", "private");
+                    (await publishClient.SendAsync(put)).EnsureSuccessStatusCode();
+                }
                 log.Info("Upload Completed for Frame.io");
             }
             catch (Exception ex)
@@ -142,7 +148,7 @@ namespace PriveVel
             PublishFinished();
         }
 
-        /// <summary>norvinia: [0] user [1] password [2] file; a plain file post to the upload service.</summary>
+        /// <summary>the maker's upload service: [0] user [1] password [2] file; a plain file post.</summary>
         public async Task DissUploadMedia(ArrayList arrayData)
         {
             try

@@ -511,7 +511,7 @@ namespace PriveVel
                 else
                 {
                     string[] paths = Directory.GetFiles(LastSelectMediaPath, "*.*");
-                    Task.Run(() => BindListView(paths));
+                    BindListView(paths);
                 }
 
             }
@@ -531,7 +531,7 @@ namespace PriveVel
                     string[] paths = Directory.GetFiles(LastSelectMediaPath, "*.*");
                     // The string array is passed as sender. BtnList_Click ignores it and rebuilds
                     // from the controls already in the panel.
-                    Task.Run(() => BtnList_Click(paths, new EventArgs()));
+                    BtnList_Click(paths, new EventArgs());
                 }
 
             }
@@ -682,7 +682,7 @@ namespace PriveVel
             var orderedFiles = files.OrderBy(f => f.CreationTime);
             // The listing is rebuilt from the panel's current controls, not from paths. The
             // ordered file list is never applied.
-            Task.Run(() => BtnList_Click(paths, new EventArgs()));
+            BtnList_Click(paths, new EventArgs());
         }
 
         private void downloadToolStripMenuItem_Click(object sender, EventArgs e)

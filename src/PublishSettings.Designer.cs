@@ -67,7 +67,7 @@ namespace PriveVel
             "Backblaze",
             "Frame.io",
             "Vimeo",
-            "Norvinia"});
+            "Upload service"});
             this.cmbApi.Location = new System.Drawing.Point(130, 12);
             this.cmbApi.Name = "cmbApi";
             this.cmbApi.Size = new System.Drawing.Size(242, 21);

@@ -15,7 +15,7 @@ namespace PriveVel
     ///   backblaze: [0] key id [1] application key [2] bucket id [3] file
     ///   frame: [0] token [1] parent asset id [2] file
     ///   vimeo: [0] access token [1] file
-    ///   norvinia: [0] user [1] password [2] file
+    ///   the maker's upload service: [0] user [1] password [2] file
     /// </summary>
     public partial class PublishSettings : Form
     {

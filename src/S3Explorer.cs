@@ -37,13 +37,12 @@ namespace PriveVel
         private void cmdListLyve_Click(object sender, EventArgs e)
         {
             lblPrefix.Text = "";
-            // Turning this off lets the list method, which runs on a thread-pool task, touch the
-            // ListView and labels directly without Windows Forms raising a cross-thread exception.
             CheckForIllegalCrossThreadCalls = false;
             var SubFolder = "";
-            // The discard means nothing awaits the task. Any exception not caught inside
-            // ListLyveObjects is lost with it.
-            _ = Task.Run(async () => await ListLyveObjects(lstview_lyve, CloudName, SubFolder));
+            // The listing runs on the window's thread; its awaits keep the window free while the
+            // server answers. The discard means nothing awaits the task. Any exception not caught
+            // inside ListLyveObjects is lost with it.
+            _ = ListLyveObjects(lstview_lyve, CloudName, SubFolder);
 
         }
         private void PerformClick()
@@ -51,7 +50,7 @@ namespace PriveVel
             lblPrefix.Text = "";
             CheckForIllegalCrossThreadCalls = false;
             var SubFolder = "";
-            _ = Task.Run(async () => await ListLyveObjects(lstview_lyve, CloudName, SubFolder));
+            _ = ListLyveObjects(lstview_lyve, CloudName, SubFolder);
         }
 
         /// <summary>
@@ -306,9 +305,7 @@ namespace PriveVel
             // therefore lists only keys that start with that file's name.
             ListViewItem selectedItem = lstview_lyve.SelectedItems[0];
             lblPrefix.Text = selectedItem.Text;
-            // This reads lblPrefix.Text from inside the task, so it uses whatever value the label
-            // holds when the task runs.
-            _ = Task.Run(async () => await ListLyveObjects(lstview_lyve, CloudName, lblPrefix.Text));
+            _ = ListLyveObjects(lstview_lyve, CloudName, lblPrefix.Text);
         }
 
         private void S3Explorer_Load(object sender, EventArgs e)

@@ -1,8 +1,9 @@
 // Stands in for Google.Apis.YouTube.v3 (the YouTube Data API client), which can't be had here.
-// Videos.Insert(...).UploadAsync() POSTs the video's bytes (a simple "uploadType=media" upload) to the
-// YouTubeUploadUrl setting (default YouTube's upload address); the fields of the Video the server answers
-// with (its id) are filled into the Video given to Insert, and ProgressChanged and ResponseReceived are raised
-// as the real upload raises them.
+// Videos.Insert(...).UploadAsync() makes a resumable upload to the YouTubeUploadUrl setting (default YouTube's
+// upload address): the first request (uploadType=resumable) sends the Video as JSON and is answered with the
+// session address in Location, then the video's bytes are PUT to that address. The fields of the Video the
+// server answers with (its id) are filled into the Video given to Insert, and ProgressChanged and
+// ResponseReceived are raised as the real upload raises them.
 using System;
 using System.Collections.Generic;
 using System.Configuration;
@@ -71,6 +72,13 @@ namespace Google.Apis.YouTube.v3
                 this.contentType = contentType;
             }
 
+            // The service's JSON names: camelCase, unset fields left out.
+            private static readonly JsonSerializerSettings Json = new JsonSerializerSettings
+            {
+                ContractResolver = new Newtonsoft.Json.Serialization.CamelCasePropertyNamesContractResolver(),
+                NullValueHandling = NullValueHandling.Ignore
+            };
+
             public event Action<IUploadProgress> ProgressChanged;
             public event Action<Video> ResponseReceived;
 
@@ -83,11 +91,24 @@ namespace Google.Apis.YouTube.v3
                 {
                     string url = ConfigurationManager.AppSettings["YouTubeUploadUrl"] ?? "https://www.googleapis.com/upload/youtube/v3/videos";
                     long size = stream.Length - stream.Position;
+                    var start = new HttpRequestMessage(HttpMethod.Post, url + "?uploadType=resumable&part=" + Uri.EscapeDataString(part))
+                    {
+                        Content = new StringContent(JsonConvert.SerializeObject(video, Json), System.Text.Encoding.UTF8, "application/json")
+                    };
+                    start.Headers.Add("X-Upload-Content-Type", contentType);
+                    start.Headers.Add("X-Upload-Content-Length", size.ToString());
+                    Uri session;
+                    using (HttpResponseMessage started = await http.SendAsync(start).ConfigureAwait(false))
+                    {
+                        if (!started.IsSuccessStatusCode || started.Headers.Location == null)
+                            throw new HttpRequestException((int)started.StatusCode + " " + await started.Content.ReadAsStringAsync().ConfigureAwait(false));
+                        session = started.Headers.Location;
+                    }
                     var content = new StreamContent(stream);
                     content.Headers.ContentType = MediaTypeHeaderValue.Parse(contentType);
                     progress = new UploadProgress { Status = UploadStatus.Uploading };
                     ProgressChanged?.Invoke(progress);
-                    using (HttpResponseMessage response = await http.PostAsync(url + "?uploadType=media&part=" + Uri.EscapeDataString(part), content).ConfigureAwait(false))
+                    using (HttpResponseMessage response = await http.PutAsync(session, content).ConfigureAwait(false))
                     {
                         string body = await response.Content.ReadAsStringAsync().ConfigureAwait(false);
                         if (!response.IsSuccessStatusCode)

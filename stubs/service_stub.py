@@ -1,7 +1,9 @@
 #!/usr/bin/env python3
 # Stands in for the upload services the Publish dialog reaches that can't be had here: Backblaze B2,
-# YouTube, Vimeo, Frame.io and the maker's own upload service. It answers exactly the calls the program
-# makes and keeps each file it receives as DIR/<service>/<file name> (YouTube: DIR/youtube/<video id>).
+# YouTube, Vimeo, Frame.io and the maker's upload service. It answers exactly the calls the program
+# makes and keeps each file it receives as DIR/<service>/<file name> (YouTube: DIR/youtube/<video id>, with
+# the Video sent as JSON beside it in <video id>.json; Frame.io: a file over FRAME_PART bytes is given one
+# upload URL a part, and the parts are joined in order once all have arrived).
 # Usage: service_stub.py PORT DIR   (listens on 127.0.0.1 only)
 import email.parser, email.policy, json, os, sys, urllib.parse
 from http.server import HTTPServer, BaseHTTPRequestHandler
@@ -9,6 +11,8 @@ from http.server import HTTPServer, BaseHTTPRequestHandler
 port, root = int(sys.argv[1]), sys.argv[2]
 base = "http://127.0.0.1:%d" % port
 count = [0]
+FRAME_PART = 8192
+frame_parts = {}
 
 
 def keep(service, name, data):
@@ -47,23 +51,26 @@ class Handler(BaseHTTPRequestHandler):
             name = urllib.parse.unquote(self.headers["X-Bz-File-Name"])
             keep("backblaze", name, data)
             return self.answer({"fileId": name, "fileName": name, "contentLength": len(data)})
-        if path == "/upload/youtube/v3/videos":
+        if path == "/upload/youtube/v3/videos" and "uploadType=resumable" in query:
             count[0] += 1
             vid = "video%d" % count[0]
-            keep("youtube", vid, data)
-            return self.answer({"id": vid, "kind": "youtube#video"})
+            keep("youtube", vid + ".json", data)
+            return self.answer(None, 200, [("Location", base + "/upload/youtube/v3/videos?uploadType=resumable&upload_id=" + vid)])
         if path == "/vimeo/me/videos":
             name = urllib.parse.quote(json.loads(data).get("name", "video"))
             return self.answer({"uri": "/videos/1", "upload": {"approach": "tus", "upload_link": base + "/vimeo/tus/" + name}})
         if path.startswith("/frame/v2/assets/") and path.endswith("/children"):
             asset = json.loads(data)
             name = urllib.parse.quote(asset["name"])
-            return self.answer({"id": "asset1", "name": asset["name"], "upload_urls": [base + "/frame/upload/" + name]}, 201)
+            parts = max(1, -(-int(asset["filesize"]) // FRAME_PART))
+            frame_parts[asset["name"]] = [None] * parts
+            urls = [base + "/frame/upload/%d/%s" % (i, name) for i in range(parts)]
+            return self.answer({"id": "asset1", "name": asset["name"], "upload_urls": urls}, 201)
         if path == "/diss/upload":
             msg = email.parser.BytesParser(policy=email.policy.default).parsebytes(b"Content-Type: " + self.headers["Content-Type"].encode() + b"\r\n\r\n" + data)
             for part in msg.iter_parts():
                 if part.get_filename():
-                    keep("norvinia", part.get_filename(), part.get_payload(decode=True))
+                    keep("upload-service", part.get_filename(), part.get_payload(decode=True))
             return self.answer({"status": "ok"})
         self.answer({"error": "not found"}, 404)
 
@@ -75,8 +82,20 @@ class Handler(BaseHTTPRequestHandler):
         self.answer({"error": "not found"}, 404)
 
     def do_PUT(self):
-        if self.path.startswith("/frame/upload/"):
-            keep("frame", urllib.parse.unquote(self.path[len("/frame/upload/"):]), self.body())
+        path, _, query = self.path.partition("?")
+        if path == "/upload/youtube/v3/videos" and "upload_id=" in query:
+            vid = urllib.parse.parse_qs(query)["upload_id"][0]
+            keep("youtube", vid, self.body())
+            with open(os.path.join(root, "youtube", vid + ".json")) as f:
+                video = json.load(f)
+            return self.answer(dict(video, id=vid, kind="youtube#video"))
+        if path.startswith("/frame/upload/"):
+            index, _, name = path[len("/frame/upload/"):].partition("/")
+            name = urllib.parse.unquote(name)
+            parts = frame_parts[name]
+            parts[int(index)] = self.body()
+            if all(p is not None for p in parts):
+                keep("frame", name, b"".join(parts))
             return self.answer(None, 200)
         self.answer({"error": "not found"}, 404)
 

@@ -163,9 +163,12 @@ namespace PriveVel.Tests
             WaitTiles(main, entries);
             Assert.True(Ui.Run(() => panel.FlowDirection == FlowDirection.LeftToRight && panel.Controls.Cast<Control>().All(t => t.Controls[0].Visible)));
 
-            Ui.Run(() => Ui.Get<ToolStripButton>(main, "toolStripFolderSync").PerformClick());
-            Ui.WaitUntil(() => panel.Controls.Count == 4 && panel.Controls.Cast<Control>().All(c => c is Label));
-            Assert.Equal(new[] { "Raw", "alpha", "beta", "notes" }, Ui.Run(() => panel.Controls.Cast<Control>().Select(c => c.Text).OrderBy(t => t, StringComparer.Ordinal).ToArray()));
+            // The labels are made by the handler itself, on the window's thread (labels made elsewhere never paint).
+            Assert.Equal(new[] { "Raw", "alpha", "beta", "notes" }, Ui.Run(() =>
+            {
+                Ui.Get<ToolStripButton>(main, "toolStripFolderSync").PerformClick();
+                return panel.Controls.Cast<Control>().Select(c => c is Label && !c.InvokeRequired ? c.Text : "?").OrderBy(t => t, StringComparer.Ordinal).ToArray();
+            }));
 
             Label beta = Ui.Run(() => panel.Controls.Cast<Label>().First(l => l.Text == "beta"));
             Ui.Run(() => Ui.Call(main, "AssetName_MouseClick", beta, LeftClick));
@@ -275,7 +278,7 @@ namespace PriveVel.Tests
         }
 
         [Fact]
-        public void Archive_moves_the_selected_file_into_the_archive_folder_and_relists()
+        public void Archive_moves_the_selected_files_into_the_archive_folder_leaves_folders_and_relists()
         {
             string media = Library();
             Main main = Open();
@@ -287,6 +290,15 @@ namespace PriveVel.Tests
             Assert.True(File.Exists(Path.Combine(media, "Interviews", "Archive", "beta.mp4")));
             Assert.False(File.Exists(Path.Combine(media, "Interviews", "beta.mp4")));
             WaitTiles(main, "Archive", "Raw", "alpha.mp4", "notes.txt");
+
+            // Select All takes the folder tiles too: the files move, the folders stay.
+            Press(main, "toolStripSelectAll");
+            Ui.WaitUntil(() => Ui.Get<ArrayList>(main, "SelectedMedia").Count == 4);
+            Press(main, "arkiveToolStripMenuItem");
+
+            Assert.Equal(new[] { "alpha.mp4", "beta.mp4", "notes.txt" }, Directory.GetFiles(Path.Combine(media, "Interviews", "Archive")).Select(Path.GetFileName).OrderBy(n => n));
+            Assert.True(Directory.Exists(Path.Combine(media, "Interviews", "Raw")));
+            WaitTiles(main, "Archive", "Raw");
             Ui.Run(main.Dispose);
         }
 
@@ -303,8 +315,10 @@ namespace PriveVel.Tests
 
             WaitTiles(main, "Sub", "readme.txt");
             Assert.Equal(folder, Ui.Run(() => Node(main, "Library", "Folders", Path.GetFileName(folder)).Tag));
-            Press(main, "toolStripListView"); // no tree click yet: BindListView lists the folder's files as labels
-            Ui.WaitUntil(() => Flow(main).Controls.Cast<Control>().Select(c => c is Label ? c.Text : "tile").SequenceEqual(new[] { "readme" }));
+            // No tree click yet: BindListView lists the folder's files as labels, Grid View (BtnList_Click) lists
+            // the labels again; both at once, on the window's thread.
+            foreach (string view in new[] { "toolStripListView", "toolStripGridView" })
+                Assert.Equal(new[] { "readme" }, Ui.Run(() => { Press(main, view); return Flow(main).Controls.Cast<Control>().Select(c => c is Label && !c.InvokeRequired ? c.Text : "?").ToArray(); }));
             Ui.Run(main.Dispose);
             main = Open();
             TreeNode added = Node(main, "Library", "Folders", Path.GetFileName(folder));
@@ -324,6 +338,8 @@ namespace PriveVel.Tests
         {
             string media = Library();
             string root = Path.GetFileName(media);
+            Directory.CreateDirectory(Path.Combine(media, "Trailers", "Cuts"));
+            File.WriteAllText(Path.Combine(media, "Trailers", "Cuts", "cut.txt"), "cut");
             Main main = Open();
             ClickFor(main, Node(main, "Library", "Projects", root, "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
             Directory.CreateDirectory(Path.Combine(media, "Extras"));
@@ -339,7 +355,7 @@ namespace PriveVel.Tests
             TreeMenu(main, "collapseAllToolStripMenuItem");
             Assert.Equal((true, "Collapse All"), Ui.Run(() => (Node(main, "Library", "Projects", root).IsExpanded, toggle.Text)));
 
-            ClickFor(main, Node(main, "Library", "Projects", root, "Trailers"), "gamma.mp4");
+            ClickFor(main, Node(main, "Library", "Projects", root, "Trailers"), "Cuts", "gamma.mp4");
             Ui.Post(() => Ui.Call(main, "keyDown", Tree(main), new KeyEventArgs(Keys.F2)));
             Form box = null;
             Ui.WaitUntil(() => (box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Rename" && f.Visible)) != null);
@@ -348,6 +364,7 @@ namespace PriveVel.Tests
             Ui.WaitUntil(() => Node(main, "Library", "Projects", root).Nodes.Cast<TreeNode>().Any(n => n.Text == "Teasers"));
             Assert.True(File.Exists(Path.Combine(media, "Teasers", "gamma.mp4")));
             Assert.False(Directory.Exists(Path.Combine(media, "Trailers")));
+            ClickFor(main, Node(main, "Library", "Projects", root, "Teasers", "Cuts"), "cut.txt"); // the child's path followed the rename
             Ui.Run(main.Dispose);
         }
 

@@ -128,12 +128,15 @@ namespace PriveVel.Tests
         }
 
         [Fact]
-        public void Youtube_publishes_the_clip_as_a_video()
+        public void Youtube_publishes_the_clip_with_the_title_and_description_as_a_resumable_upload()
         {
             string[] before = Directory.Exists(Path.Combine(StubDir, "youtube")) ? Directory.GetFiles(Path.Combine(StubDir, "youtube")) : new string[0];
             AddFile();
             Publish("YouTube", true, false, "token", "Clip " + id, "a clip");
-            Published("youtube", () => File.ReadAllBytes(Directory.GetFiles(Path.Combine(StubDir, "youtube")).Except(before).Single()));
+            string video = null;
+            Published("youtube", () => File.ReadAllBytes(video = Directory.GetFiles(Path.Combine(StubDir, "youtube")).Except(before).Single(f => !f.EndsWith(".json"))));
+            Newtonsoft.Json.Linq.JObject sent = Newtonsoft.Json.Linq.JObject.Parse(File.ReadAllText(video + ".json"));
+            Assert.Equal(("Clip " + id, "a clip", "private"), ((string)sent["snippet"]["title"], (string)sent["snippet"]["description"], (string)sent["status"]["privacyStatus"]));
         }
 
         [Fact]
@@ -145,19 +148,20 @@ namespace PriveVel.Tests
         }
 
         [Fact]
-        public void Frame_publishes_the_clip_as_a_child_asset()
+        public void Frame_publishes_the_clip_as_a_child_asset_one_part_per_upload_url()
         {
+            Assert.True(new FileInfo(clip).Length > 2 * 8192, "the clip takes several of the stand-in's 8 KiB parts");
             AddFile();
             Publish("Frame.io", true, false, "token", "root" + id);
             Published("frame", () => Stub("frame"));
         }
 
         [Fact]
-        public void Norvinia_posts_the_clip_to_the_upload_service()
+        public void The_makers_upload_service_receives_the_clip_as_a_post()
         {
             AddFile();
-            Publish("Norvinia", true, false, "user", "password");
-            Published("norvinia", () => Stub("norvinia"));
+            Publish("Upload service", true, false, "user", "password");
+            Published("", () => Stub("upload-service"));
         }
 
         [Fact]

@@ -43,7 +43,7 @@ namespace PriveVel.Tests
             Form welcome = Ui.WaitForForm("WelcomeForm");
 
             Thread second = StartProgram();
-            Assert.Contains("One Instance of Norviniag Media Browser is already running!", Ui.AnswerMessageBox(DialogResult.OK));
+            Assert.Contains("Media Browser is already running!", Ui.AnswerMessageBox(DialogResult.OK));
             Assert.True(second.Join(10000), "second start ended");
 
             IAsyncResult activate = welcome.BeginInvoke(new Action(() => Ui.Call(welcome, "btnActivate_Click", null, EventArgs.Empty)));
