@@ -279,8 +279,8 @@ namespace PriveVel
             string newName = Microsoft.VisualBasic.Interaction.InputBox("New name:", "Rename", node.Text);
             if (newName == "" || newName == node.Text)
                 return;
-            string newPath = Path.Combine(Path.GetDirectoryName(node.Tag.ToString()), newName);
             string oldPath = node.Tag.ToString();
+            string newPath = Path.Combine(Path.GetDirectoryName(oldPath), newName);
             Directory.Move(oldPath, newPath);
             node.Text = newName;
             node.Tag = newPath;
