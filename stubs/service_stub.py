@@ -30,6 +30,7 @@ class Handler(BaseHTTPRequestHandler):
         if body is not None:
             self.send_header("Content-Type", "application/json")
         self.send_header("Content-Length", str(len(data)))
+        self.send_header("Connection", "close")  # each answer ends its connection: no client reuses it
         self.end_headers()
         self.wfile.write(data)
 

@@ -150,7 +150,8 @@ namespace PriveVel.Tests
         [Fact]
         public void Frame_publishes_the_clip_as_a_child_asset_one_part_per_upload_url()
         {
-            Assert.True(new FileInfo(clip).Length > 2 * 8192, "the clip takes several of the stand-in's 8 KiB parts");
+            TestMedia.Clip(clip, 90);
+            Assert.True(new FileInfo(clip).Length > 1 << 20, "the clip takes well over a hundred of the stand-in's 8 KiB parts");
             AddFile();
             Publish("Frame.io", true, false, "token", "root" + id);
             Published("frame", () => Stub("frame"));
