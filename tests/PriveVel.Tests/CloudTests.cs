@@ -169,12 +169,11 @@ namespace PriveVel.Tests
             ListView list = Ui.Get<ListView>(explorer, "lstview_lyve");
             Func<string> status = () => Ui.Get<ToolStripStatusLabel>(explorer, "status9").Text;
             Func<string[]> rows = () => list.Items.Cast<ListViewItem>().Select(i => i.Text).OrderBy(t => t).ToArray();
-            Action<Func<string[], bool>> listed = done => Ui.WaitUntil(() => done(rows()));
             Action<string> select = key => Ui.Run(() => { foreach (ListViewItem i in list.Items) i.Selected = i.Text == key; });
             Action<string> call = name => Ui.Run(() => Ui.Call(explorer, name, null, EventArgs.Empty));
             Action<string> post = name => Ui.Post(() => Ui.Call(explorer, name, null, EventArgs.Empty));
 
-            listed(r => r.Length == 3);
+            Ui.WaitUntil(() => rows().Length == 3);
             Assert.Equal(new[] { "a.txt", "clips/", "clips/b.mp4" }, Ui.Run(rows));
             string[] cells = Ui.Run(() => list.Items.Cast<ListViewItem>().First(i => i.Text == "a.txt").SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
             Assert.Equal(new[] { "a.txt", "0 KB", "Text File" }, cells.Take(3));
@@ -182,13 +181,13 @@ namespace PriveVel.Tests
 
             select("clips/");
             call("lstview_lyve_DoubleClick");
-            listed(r => r.Length == 2);
+            Ui.WaitUntil(() => rows().Length == 2);
             Assert.Equal(new[] { "clips/", "clips/b.mp4" }, Ui.Run(rows));
             Assert.Equal("clips/", Ui.Run(() => Ui.Get<Label>(explorer, "lblPrefix").Text));
 
             // The listing runs on the window's thread: the list is cleared before the handler returns.
             Assert.Empty(Ui.Run(() => { Ui.Call(explorer, "refreshToolStripMenuItem3_Click", null, EventArgs.Empty); return rows(); }));
-            listed(r => r.Length == 3);
+            Ui.WaitUntil(() => rows().Length == 3);
             select("a.txt");
             post("renameToolStripMenuItem_Click");
             Form input = null;
@@ -198,7 +197,7 @@ namespace PriveVel.Tests
                 input.Controls.OfType<TextBox>().Single().Text = "renamed.txt";
                 input.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick();
             });
-            listed(r => r.Length == 3 && r.Contains("renamed.txt"));
+            Ui.WaitUntil(() => rows().Contains("renamed.txt") && !rows().Contains("a.txt"));
             Assert.Equal(new[] { "clips/", "clips/b.mp4", "renamed.txt" }, Keys(bucket));
 
             string media = TestMedia.NewFolder("Sub");
@@ -214,7 +213,7 @@ namespace PriveVel.Tests
             Assert.Superset(new[] { "up.txt", "deep.txt", Path.GetFileName(media) + "/", Path.Combine(media, "Sub").Substring(1) + "/", "NewFolderS3/" }.ToHashSet(), Keys(bucket).ToHashSet());
 
             call("refreshToolStripMenuItem3_Click");
-            listed(r => r.Contains("up.txt"));
+            Ui.WaitUntil(() => rows().Contains("up.txt"));
             select("renamed.txt");
             string target = TestMedia.NewFolder();
             post("downloadToolStripMenuItem1_Click");

@@ -3,7 +3,6 @@ using System.Collections;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -74,7 +73,6 @@ namespace PriveVel.Tests
             clicked.PerformClick();
         });
 
-        // Answers Mono's folder dialog (a CommonDialog.DialogForm) with the folder and OK.
         private static void WaitTiles(Main main, params string[] names) =>
             Ui.WaitUntil(() => Tiles(main).SequenceEqual(names.OrderBy(n => n)));
 
