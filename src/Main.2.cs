@@ -241,6 +241,7 @@ namespace PriveVel
                                 // continue behind the new selection.
                                 vlcControl1.VlcMediaPlayer.Stop();
                                 vlcControl1.VlcMediaPlayer.ResetMedia();
+                                vlcControl1.BackgroundImage?.Dispose();
                                 vlcControl1.BackgroundImage = finalImgSrc;
 
                                 FileInfo fi1 = new FileInfo(filename);
@@ -273,8 +274,9 @@ namespace PriveVel
 
 
                                     // The rate is truncated to an int, so 29.97 fps becomes 29.
-                                    // The first stream is taken as the video stream.
-                                    frmRt = (int)mediaInfo.Streams[0].FrameRate;
+                                    // The first stream with a frame rate is the video stream;
+                                    // with none, the audio rate above stands in.
+                                    frmRt = (int)(Array.Find(mediaInfo.Streams, st => st.FrameRate > 0)?.FrameRate ?? 38);
 
 
                                     label12.Text = "Resolution : ";
@@ -334,9 +336,9 @@ namespace PriveVel
                                 Global.LoadMediaDetailsBlank(DGVmediaDetails, lblTile.Text, lblDuration.Text, lblFileSize.Text, filename, lblDescription.Text, lblCreationDate.Text);
                             }
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            log.Error("Media details not loaded " + ex.Message.ToString());
                         }
 
 
@@ -372,6 +374,7 @@ namespace PriveVel
                             finalImgSrc = Image.FromFile(imageSource);
                         }
 
+                        vlcControl1.BackgroundImage?.Dispose();
                         vlcControl1.BackgroundImage = finalImgSrc;
 
 
@@ -647,12 +650,16 @@ namespace PriveVel
                     {
                         try
                         {
-                            // Unlike the picture handler, there is no cloud temp-path rewrite
-                            // here, so cloud items only load if their tag is already a path that
-                            // exists.
-                            if (File.Exists(((Label)sender).Tag.ToString()))
+                            filename = ((Label)sender).Tag.ToString();
+                            if (treeView1.SelectedNode != null && treeView1.SelectedNode.Parent != null && treeView1.SelectedNode.Parent.Text == "Cloud Storage")
                             {
-                                filename = ((Label)sender).Tag.ToString();
+                                // Cloud items are read from local copies under the temp folder,
+                                // as in the picture handler.
+                                filename = Path.Combine(Application.StartupPath, "temp", filename);
+                            }
+
+                            if (File.Exists(filename))
+                            {
 
                                 editContentID = "Pic-" + Path.GetFileNameWithoutExtension(filename);
 
@@ -689,6 +696,7 @@ namespace PriveVel
 
                                 vlcControl1.VlcMediaPlayer.Stop();
                                 vlcControl1.VlcMediaPlayer.ResetMedia();
+                                vlcControl1.BackgroundImage?.Dispose();
                                 vlcControl1.BackgroundImage = finalImgSrc;
 
                                 FileInfo fi1 = new FileInfo(filename);
@@ -718,7 +726,7 @@ namespace PriveVel
 
 
 
-                                    frmRt = (int)mediaInfo.Streams[0].FrameRate;
+                                    frmRt = (int)(Array.Find(mediaInfo.Streams, st => st.FrameRate > 0)?.FrameRate ?? 38);
 
 
                                     label12.Text = "Resolution : ";
@@ -760,12 +768,14 @@ namespace PriveVel
 
                                 // display result rounded to 2 digits
                                 lblFileSize.Text = String.Format("{0:0.##} {1}", len, unit);
+
+                                Global.LoadMediaDetailsBlank(DGVmediaDetails, lblTile.Text, lblDuration.Text, lblFileSize.Text, filename, lblDescription.Text, lblCreationDate.Text);
                             }
 
                         }
-                        catch
+                        catch (Exception ex)
                         {
-
+                            log.Error("Media details not loaded " + ex.Message.ToString());
                         }
 
 
@@ -799,6 +809,7 @@ namespace PriveVel
                             finalImgSrc = Image.FromFile(imageSource);
                         }
 
+                        vlcControl1.BackgroundImage?.Dispose();
                         vlcControl1.BackgroundImage = finalImgSrc;
 
 

@@ -44,7 +44,7 @@ namespace PriveVel
                 {
                     dataGridView1.Rows.Clear();
                 }
-                SqlConnection con = new SqlConnection(CC);
+                using SqlConnection con = new SqlConnection(CC);
                 cmdFillGrid.Connection = con;
                 con.Open();
                 rdrFillGrid = cmdFillGrid.ExecuteReader();
@@ -791,21 +791,12 @@ namespace PriveVel
 
 
 
-                // fr is a counter kept across calls. It goes up by one on each call while it stays
-                // below the timer interval, then drops back to 0. It does not come from ms or fps,
-                // both of which go unused here.
-                if (timer1.Interval > fr)
-                {
-                    fr = fr + 1;
-                }
-                else
-                {
-                    fr = 0;
-                }
+                // fr is the frame within the second, from the millisecond part and fps.
+                fr = (int)(duration.Milliseconds * fps / 1000);
 
 
                 // The timecode has the form HH:MM:SS:FF, with FF taken from fr. For example, 83500
-                // ms with fr 7 gives "00:01:23:07". Hours above 23 are not carried into the
+                // ms at 25 fps gives "00:01:23:12". Hours above 23 are not carried into the
                 // string.
                 timecode = duration.Hours.ToString().PadLeft(2, '0') + ":" +
                                     duration.Minutes.ToString().PadLeft(2, '0') +
@@ -828,9 +819,8 @@ namespace PriveVel
             {
                 if (filename != "")
                 {
-                    // Cross-thread checks are turned off for the whole application, because this
-                    // worker writes straight to the slider, the labels and the play button from a
-                    // background thread.
+                    // Cross-thread checks stay off for the whole application; this worker hands its
+                    // writes to the slider, the labels and the play button to the window's thread.
                     System.Windows.Forms.Control.CheckForIllegalCrossThreadCalls = false;
                     // Frames are stepped in whole milliseconds, so the fraction is dropped. At 25
                     // fps this gives 40 ms per frame, and at 29.97 fps it gives 33 ms per frame.
@@ -855,7 +845,7 @@ namespace PriveVel
                                 // frame length. For example, 4000 ms at 25 fps gives 4000 / 40 =
                                 // frame 100. A value outside the slider's range throws, and that
                                 // exception is swallowed.
-                                colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / (int)(1000 / (vlcControl1.VlcMediaPlayer.FramesPerSecond)));
+                                Invoke((Action)(() => colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / (int)(1000 / (vlcControl1.VlcMediaPlayer.FramesPerSecond)))));
                             }
                             catch (Exception ex)
                             {
@@ -867,15 +857,18 @@ namespace PriveVel
                             // When less than one frame remains, the playhead is pinned to zero and
                             // playback is paused if it was running.
                             vlcControl1.VlcMediaPlayer.Time = 0;
-                            colSldCurrTime.Value = 0;
                             AppendLabel(MilisecondsToTimecode(vlcControl1.VlcMediaPlayer.Time, vlcControl1.VlcMediaPlayer.FramesPerSecond));
-                            if (playPauseToolStripBtn.ToolTipText == "Pause")
+                            Invoke((Action)(() =>
                             {
-                                vlcControl1.Pause();
-                                playPauseToolStripBtn.ToolTipText = "Play";
-                                playPauseToolStripBtn.Image = Resources.play_24;
-                                timer1.Enabled = false;
-                            }
+                                colSldCurrTime.Value = 0;
+                                if (playPauseToolStripBtn.ToolTipText == "Pause")
+                                {
+                                    vlcControl1.Pause();
+                                    playPauseToolStripBtn.ToolTipText = "Play";
+                                    playPauseToolStripBtn.Image = Resources.play_24;
+                                    timer1.Enabled = false;
+                                }
+                            }));
                         }
                     }
 
@@ -890,11 +883,14 @@ namespace PriveVel
                         else if (vlcControl1.VlcMediaPlayer.Time >= vlcControl1.VlcMediaPlayer.Length - 1000)
                         {
                             vlcControl1.VlcMediaPlayer.Pause();
-                            playPauseToolStripBtn.ToolTipText = "Play";
-                            playPauseToolStripBtn.Image = Resources.play_24;
-                            timer1.Enabled = false;
                             LongRun1 = false;
-                            lblCurPos.Text = lblDuration.Text;
+                            Invoke((Action)(() =>
+                            {
+                                playPauseToolStripBtn.ToolTipText = "Play";
+                                playPauseToolStripBtn.Image = Resources.play_24;
+                                timer1.Enabled = false;
+                                lblCurPos.Text = lblDuration.Text;
+                            }));
                             return;
                         }
                         else if (vlcControl1.VlcMediaPlayer.Length > vlcControl1.VlcMediaPlayer.Time + frameTime)
@@ -902,7 +898,7 @@ namespace PriveVel
                             vlcControl1.VlcMediaPlayer.Time += frameTime;
                             try
                             {
-                                colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / (int)(1000 / (vlcControl1.VlcMediaPlayer.FramesPerSecond)));
+                                Invoke((Action)(() => colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / (int)(1000 / (vlcControl1.VlcMediaPlayer.FramesPerSecond)))));
                             }
                             catch (Exception ex)
                             {
@@ -912,11 +908,14 @@ namespace PriveVel
                         else if (vlcControl1.VlcMediaPlayer.Time >= vlcControl1.VlcMediaPlayer.Length - 1000)
                         {
                             vlcControl1.VlcMediaPlayer.Pause();
-                            playPauseToolStripBtn.ToolTipText = "Play";
-                            playPauseToolStripBtn.Image = Resources.play_24;
-                            timer1.Enabled = false;
                             LongRun1 = false;
-                            lblCurPos.Text = lblDuration.Text;
+                            Invoke((Action)(() =>
+                            {
+                                playPauseToolStripBtn.ToolTipText = "Play";
+                                playPauseToolStripBtn.Image = Resources.play_24;
+                                timer1.Enabled = false;
+                                lblCurPos.Text = lblDuration.Text;
+                            }));
                             return;
                         }
                         else
@@ -925,17 +924,20 @@ namespace PriveVel
                             // Here less than one frame is left before Length. The playhead is
                             // placed on the slider's last frame, which is Maximum times frameTime
                             // milliseconds.
-                            vlcControl1.VlcMediaPlayer.Time = (long)colSldCurrTime.Maximum * frameTime;
-
-                            colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / frameTime);
-                            AppendLabel(MilisecondsToTimecode(vlcControl1.VlcMediaPlayer.Time, vlcControl1.VlcMediaPlayer.FramesPerSecond));
-                            if (playPauseToolStripBtn.ToolTipText == "Pause")
+                            Invoke((Action)(() =>
                             {
-                                vlcControl1.Pause();
-                                playPauseToolStripBtn.ToolTipText = "Play";
-                                playPauseToolStripBtn.Image = Resources.play_24;
-                                timer1.Enabled = false;
-                            }
+                                vlcControl1.VlcMediaPlayer.Time = (long)colSldCurrTime.Maximum * frameTime;
+
+                                colSldCurrTime.Value = (decimal)(vlcControl1.VlcMediaPlayer.Time / frameTime);
+                                AppendLabel(MilisecondsToTimecode(vlcControl1.VlcMediaPlayer.Time, vlcControl1.VlcMediaPlayer.FramesPerSecond));
+                                if (playPauseToolStripBtn.ToolTipText == "Pause")
+                                {
+                                    vlcControl1.Pause();
+                                    playPauseToolStripBtn.ToolTipText = "Play";
+                                    playPauseToolStripBtn.Image = Resources.play_24;
+                                    timer1.Enabled = false;
+                                }
+                            }));
                         }
                     }
                 }
@@ -971,7 +973,7 @@ namespace PriveVel
 
                 // When one file is selected, its current tags are shown: each key is filled from
                 // the first FFProbe format tag whose key starts with it. When several files are
-                // selected, the keys are added a second time with blank values.
+                // selected, the keys are listed once with blank values.
                 if (filename.Count == 1)
                 {
                     if (File.Exists(filename[0].ToString()))
@@ -1015,6 +1017,7 @@ namespace PriveVel
                 }
                 else
                 {
+                    frm.dgvfileinformation.Rows.Clear();
                     foreach (var item in metadatakeyarray)
                     {
                         frm.dgvfileinformation.Rows.Add(item, "");
@@ -1032,7 +1035,7 @@ namespace PriveVel
                             // of the file and reload it.
                             vlcControl1.VlcMediaPlayer.ResetMedia();
                             System.Threading.Thread.Sleep(100);
-                            TagLib.File f = TagLib.File.Create(filename[j].ToString());
+                            using TagLib.File f = TagLib.File.Create(filename[j].ToString());
                             // Only the Apple (MP4) tag is read. The cast fails for other
                             // containers, and that error goes to the outer message box.
                             TagLib.Tag tag = f.GetTag(TagLib.TagTypes.Apple);

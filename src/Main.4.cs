@@ -192,8 +192,8 @@ namespace PriveVel
                         importFile = FolderFile.Remove(0, FolderFile.LastIndexOf('\\') + 1);
 
                         // The text after the last '.' is dropped, so "my.clip.mp4" gives the title
-                        // "my.clip".
-                        importFile = importFile.Remove(importFile.LastIndexOf('.'));
+                        // "my.clip"; a name without a '.' is kept whole.
+                        importFile = Path.GetFileNameWithoutExtension(importFile);
 
                         string folderName = FolderFile.Substring(0, FolderFile.LastIndexOf('\\'));
 
@@ -215,7 +215,7 @@ namespace PriveVel
                             // inserted.
                             CreatePatternId();
 
-                            SqlConnection con = new SqlConnection(CC);
+                            using SqlConnection con = new SqlConnection(CC);
                             SqlCommand cmd = new SqlCommand();
 
                             cmd = new SqlCommand("insert into Movie ( ContentId,Title,Category,ReleaseYear,FolderPath,FolderLocation,FileName,AddFileType,Duration,MarkIn,MarkOut)"
@@ -227,10 +227,10 @@ namespace PriveVel
                             cmd.Parameters.AddWithValue("@Category", CategoryID(category));
                             cmd.Parameters.AddWithValue("@ReleaseYear", DateTime.Now.ToString("yyyy"));
                             // With the sample path above, FolderPath is stored as
-                            // "D:\Drop\Action\clip.mp4\clip" and FolderLocation as
-                            // "D:\Drop\Action\clip.mp4\".
-                            cmd.Parameters.AddWithValue("@FolderPath", FolderFile + "\\" + importFile);
-                            cmd.Parameters.AddWithValue("@FolderLocation", FolderFile + "\\");
+                            // "D:\Drop\Action\clip.mp4", the file fillPic opens, and FolderLocation
+                            // as "D:\Drop\Action\".
+                            cmd.Parameters.AddWithValue("@FolderPath", FolderFile);
+                            cmd.Parameters.AddWithValue("@FolderLocation", folderName + "\\");
                             cmd.Parameters.AddWithValue("@FileName", importFile);
                             cmd.Parameters.AddWithValue("@Duration", Duration ?? string.Empty);
                             cmd.Parameters.AddWithValue("@MarkOut", Duration ?? string.Empty);
@@ -419,7 +419,7 @@ namespace PriveVel
                         Vplayer.Pause();
                         videoState = VideoState.Paused;
                         playPauseToolStripBtn.Image = Properties.Resources.play_18;
-                        playPauseToolStripBtn.ToolTipText = "Pause";
+                        playPauseToolStripBtn.ToolTipText = "Play";
                         stopvid = false;
                     }
                     else if (videoState == VideoState.Stopped)
@@ -554,11 +554,11 @@ namespace PriveVel
             }
             catch (Exception ex)
             {
-                // Any load failure is swallowed, and the controls keep whatever state they
-                // reached.
+                // A load failure is logged and handed to the caller, so Play goes no further
+                // with the old player.
                 string exp = ex.Message.ToString();
-                exp = "";
-
+                log.Error("Video not loaded " + exp);
+                throw;
 
             }
         }
@@ -941,12 +941,11 @@ namespace PriveVel
                         XmlNodeList mNodeList = xmlDoc.SelectNodes("markers_info/markers");//Root of Xml File
                         int nNodeCount = mNodeList.Count;
 
-                        // The grid is cleared only when the file contains markers, so a file with
-                        // none leaves the previous rows on screen. A missing XML file clears the
-                        // grid.
+                        // The grid is cleared first, so a file with no markers shows none. A
+                        // missing XML file clears the grid too.
+                        dgvMarkers.Rows.Clear();
                         if (nNodeCount > 0)
                         {
-                            dgvMarkers.Rows.Clear();
 
                             for (int j = 0; j < nNodeCount; j++)
                             {

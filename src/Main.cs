@@ -155,9 +155,9 @@ namespace PriveVel
                 }
 
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-
+                log.Error("Projects not loaded " + ex.Message.ToString());
             }
         }
         void LoadSubDirectories(string dir, TreeNode td)
@@ -188,7 +188,7 @@ namespace PriveVel
             try
             {
                 log.Info("Rename to subcategory");
-                SqlConnection con = new SqlConnection(CC);
+                using SqlConnection con = new SqlConnection(CC);
                 SqlCommand cmd = new SqlCommand("Select Type from TypeMaster where Type IS NOT NULL", con);
                 con.Open();
                 SqlDataReader rdr = cmd.ExecuteReader();
@@ -220,7 +220,7 @@ namespace PriveVel
             try
             {
                 log.Info("Rename category Name");
-                SqlConnection con = new SqlConnection(CC);
+                using SqlConnection con = new SqlConnection(CC);
                 SqlCommand cmd = new SqlCommand("select  Category from CategoryMaster where Category IS NOT NULL", con);
                 con.Open();
                 SqlDataReader rdr = cmd.ExecuteReader();
@@ -251,7 +251,7 @@ namespace PriveVel
 
             // Unlike its siblings this has no try/catch, so a connection or query failure goes up
             // to the caller.
-            SqlConnection con = new SqlConnection(CC);
+            using SqlConnection con = new SqlConnection(CC);
             // DISTINCT removes duplicate language names from the query result. Calling the method
             // again still adds them again.
             SqlCommand cmd = new SqlCommand("select distinct Language from LanguageMaster where Language IS NOT NULL", con);
@@ -516,7 +516,7 @@ namespace PriveVel
                 {
                     ClearData = false;
                 }
-                SqlConnection con = new SqlConnection(CC);
+                using SqlConnection con = new SqlConnection(CC);
                 // cmdFillGrid is prepared elsewhere. Only its connection is replaced here, so the
                 // query text and parameters carry over from the caller.
                 cmdFillGrid.Connection = con;
@@ -742,7 +742,7 @@ namespace PriveVel
                 // status must be assigned on every path because it is an out parameter. Any
                 // exception, or zero rows updated, reports "Upload Failed".
                 status = "Upload Failed";
-                SqlConnection con = new SqlConnection(CC);
+                using SqlConnection con = new SqlConnection(CC);
                 SqlCommand cmd = new SqlCommand();
                 cmd.CommandText = "UPDATE MOVIE SET UploadedOnServer=@value WHERE ContentID=@contentID";
                 // A null value is stored as an empty string, not as DBNull.

@@ -71,6 +71,9 @@ namespace PriveVel.Tests
             string clip = Clip(2), song = TestMedia.Clip(Path.Combine(dir, "song" + id + ".mp3"), 2, true), image = Path.Combine(dir, "still" + id + ".png");
             using (Bitmap bmp = new Bitmap(64, 48))
                 bmp.Save(image, ImageFormat.Png);
+            // A clip whose first stream is its audio.
+            string mixed = Path.Combine(dir, "mixed" + id + ".mp4");
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("ffmpeg", $"-loglevel error -f lavfi -i sine=d=2 -f lavfi -i testsrc=d=2:r=25:s=320x240 -map 0:a -map 1:v -pix_fmt yuv420p \"{mixed}\"") { UseShellExecute = false }).WaitForExit();
             Main main = Open();
             try
             {
@@ -103,6 +106,13 @@ namespace PriveVel.Tests
                 Assert.Equal("Image", Text(main, "lblDescription"));
                 Assert.Equal(new[] { image }, Ui.Run(() => Ui.Get<System.Collections.ArrayList>(main, "SelectedMedia").Cast<string>().ToArray()));
                 Assert.False(Ui.Run(() => Ui.Get<ToolStrip>(main, "toolStrip2").Enabled || Ui.Get<Control>(main, "colSldCurrTime").Enabled));
+
+                // The frame rate comes from the video stream, even when the audio stream is first.
+                Click(main, mixed);
+                Assert.Equal(50m, Ui.Run(() => Ui.Get<ColorSlider.ColorSlider>(main, "colSldCurrTime").Maximum));
+                // A click on a tile's caption fills the details as a click on its picture does.
+                Ui.Run(() => Ui.Call(main, "lblAssociated1_MouseClick", Tile(main, clip).Controls[1].Controls[0], new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+                Assert.Equal("clip" + id, Rows(main, "DGVmediaDetails")[0][1]);
             }
             finally { Close(main); }
         }
@@ -166,7 +176,7 @@ namespace PriveVel.Tests
                 Ui.WaitUntil(() => Vlc(main).VlcMediaPlayer.Time == 0 && Slider(main) == 0, 10);
                 Ui.Run(() => Ui.Call(main, "prevFrameTSBtn_MouseUp", null, left));
                 Ui.WaitUntil(() => !Ui.Get<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy, 10);
-                Assert.StartsWith("00:00:00:", Text(main, "lblCurPos"));
+                Assert.Equal("00:00:00:00", Text(main, "lblCurPos"));
 
                 // The slider counts frames: 75 is 3000 ms.
                 Ui.Run(() =>
@@ -176,6 +186,17 @@ namespace PriveVel.Tests
                 });
                 Assert.InRange(Time(main), 3000, 3100);
                 Assert.Equal("00:00:03:00", Text(main, "lblCurPos"));
+
+                // Held, the next-frame button scrubs to the end and pauses there, writing the
+                // window's controls on the window's thread.
+                int window = Ui.Run(() => Thread.CurrentThread.ManagedThreadId);
+                var writers = new System.Collections.Concurrent.ConcurrentBag<int>();
+                Ui.Run(() => Ui.Get<Control>(main, "lblCurPos").TextChanged += (s, e) => writers.Add(Thread.CurrentThread.ManagedThreadId));
+                Ui.Run(() => Ui.Call(main, "nextFrameTSBtn_MouseDown", null, left));
+                Ui.WaitUntil(() => !Ui.Get<System.ComponentModel.BackgroundWorker>(main, "backgroundWorker1").IsBusy, 10);
+                Ui.Run(() => Ui.Call(main, "nextFrameTSBtn_MouseUp", null, left));
+                Assert.Equal(("Play", Text(main, "lblDuration")), (PlayState(main), Text(main, "lblCurPos")));
+                Assert.All(writers, t => Assert.Equal(window, t));
             }
             finally { Close(main); }
         }
