@@ -28,9 +28,9 @@ namespace PriveVel
             Control.CheckForIllegalCrossThreadCalls = false;
             Control.CheckForIllegalCrossThreadCalls = false;
             flowLayoutPanel1.FlowDirection = FlowDirection.LeftToRight;
-            // Old tiles are removed before rebuilding, and the flow direction is reset to the grid
-            // layout. List mode switches it to top-down again for each entry.
-            flowLayoutPanel1.Controls.Clear();
+            // Old tiles are removed and disposed before rebuilding, and the flow direction is reset
+            // to the grid layout. List mode switches it to top-down again for each entry.
+            ClearTiles(flowLayoutPanel1);
             
             //---------------------------Folder----------------------------------//
 
@@ -60,7 +60,7 @@ namespace PriveVel
                     pics.Image = bmp;
                     lblAssociated = new Label();
                     lblAssociated.ForeColor = ColorTranslator.FromHtml("#55c1e9");
-                    lblAssociated.Text = Path.GetFileNameWithoutExtension(di.Name);
+                    lblAssociated.Text = di.Name;
                     lblAssociated.Font = new Font("Verdana", 10.5f);
                     lblAssociated.BringToFront();
                     lblAssociated.Dock = DockStyle.Top;

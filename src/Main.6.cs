@@ -37,7 +37,7 @@ namespace PriveVel
             Control.CheckForIllegalCrossThreadCalls = false;
             flowLayoutPanel1.FlowDirection = System.Windows.Forms.FlowDirection.LeftToRight;
 
-                flowLayoutPanel1.Controls.Clear();
+                ClearTiles(flowLayoutPanel1);
             // This call sits outside the per-tile try blocks. If it throws, the method ends before
             // any folder or file tile is added and the last two statements are not reached.
             string[] subdirectoryEntries = Directory.GetDirectories(sourceDir);
@@ -61,9 +61,8 @@ namespace PriveVel
                         pics.Image = bmp;
                         lblAssociated = new Label();
                         lblAssociated.ForeColor = ColorTranslator.FromHtml("#55c1e9");
-                        // GetFileNameWithoutExtension also trims folder names at the last dot. For
-                        // example, a folder named "v1.2" shows as "v1".
-                        lblAssociated.Text = Path.GetFileNameWithoutExtension(di.Name);
+                        // The whole folder name: a folder named "v1.2" shows as "v1.2".
+                        lblAssociated.Text = di.Name;
                         lblAssociated.Font = new System.Drawing.Font("Verdana", 10.5F);
 
                         lblAssociated.BringToFront();
@@ -245,9 +244,8 @@ namespace PriveVel
                         lblAssociated1 = new Label();
                         FileInfo eggssss = new FileInfo(filepath);
                         // The extension without its dot, upper-cased. For example, "photo.jpg"
-                        // gives "JPG".
-                        lblAssociated1.Text = eggssss.Extension.Substring(1,
-                                                           eggssss.Extension.Length - 1).ToUpper();
+                        // gives "JPG"; a file with no extension gives "".
+                        lblAssociated1.Text = eggssss.Extension.TrimStart('.').ToUpper();
                         int ss = lblAssociated.Text.Length;
                         lblAssociated1.Dock = DockStyle.Bottom;
                         lblAssociated1.TextAlign = ContentAlignment.TopLeft;

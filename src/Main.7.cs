@@ -43,9 +43,8 @@ namespace PriveVel
         #region Drop Equipment
         /// <summary>
         /// Builds one tile per subfolder of sourceDir, then one per media or document file directly
-        /// in sourceDir, into flowLayoutPanel1. Subfolders come from SearchOption.AllDirectories,
-        /// so nested folders at every depth appear as flat tiles, while files are listed from the
-        /// top level only. The method has no await, so it runs synchronously on the calling thread.
+        /// in sourceDir, into flowLayoutPanel1. Subfolders and files are listed from the top level
+        /// only. The method has no await, so it runs synchronously on the calling thread.
         /// </summary>
         private async Task GetMediaFromFolder(string sourceDir)
         {
@@ -61,14 +60,13 @@ namespace PriveVel
             // Each load starts in left-to-right flow; list mode switches the panel to top-down
             // further on, once a tile is built with GridViewStatus false.
             flowLayoutPanel1.FlowDirection = FlowDirection.LeftToRight;
-            // Clear only detaches the old tiles from the panel; their images and event handlers
-            // stay attached to them.
-            flowLayoutPanel1.Controls.Clear();
+            // The old tiles are removed from the panel and disposed with their images.
+            ClearTiles(flowLayoutPanel1);
 
             // GetDirectories throws if sourceDir is missing or unreadable, and that exception is
             // outside the per-item try, so it leaves this method before any tile is added and with
             // the wait cursor still set.
-            string[] subdirectoryEntries = Directory.GetDirectories(sourceDir, "*", SearchOption.AllDirectories);
+            string[] subdirectoryEntries = Directory.GetDirectories(sourceDir);
             foreach (string subdirectory in subdirectoryEntries)
             {
                 // A failure on one folder is logged and that folder is skipped, so the remaining
@@ -98,7 +96,7 @@ namespace PriveVel
 
                     lblAssociated = new Label();
                     lblAssociated.ForeColor = System.Drawing.ColorTranslator.FromHtml("#55c1e9");
-                    lblAssociated.Text = Path.GetFileNameWithoutExtension(di.Name);
+                    lblAssociated.Text = di.Name;
                     lblAssociated.Font = new Font("Verdana", 10.5f);
                     lblAssociated.BringToFront();
                     lblAssociated.Dock = DockStyle.Top;
@@ -574,7 +572,7 @@ namespace PriveVel
             Control.CheckForIllegalCrossThreadCalls = false;
 
             flowLayoutPanel1.FlowDirection = FlowDirection.LeftToRight;
-            flowLayoutPanel1.Controls.Clear();
+            ClearTiles(flowLayoutPanel1);
 
             foreach (string filepath in paths)
             {
@@ -760,8 +758,8 @@ namespace PriveVel
                 // LongRun marks the previous-frame button as held; while it or LongRun1 is set,
                 // the slider Scroll handler does not seek.
                 LongRun = true;
-                // Sound is muted while stepping and restored to 100 when the button is released,
-                // not to the level it had before.
+                // Sound is muted while stepping and restored to the volume bar's level when the
+                // button is released.
                 vlcControl1.Audio.Volume = 0;
                 // Only one worker runs at a time. A press while it is busy asks it to cancel
                 // instead of starting another, and click_Started records when the hold began.
@@ -783,7 +781,7 @@ namespace PriveVel
         private void prevFrameTSBtn_MouseUp(object sender, MouseEventArgs e)
         {
             LongRun = false;
-            vlcControl1.Audio.Volume = 100;
+            vlcControl1.Audio.Volume = (int)VLCVolumeBar.Value;
         }
 
         private void nextFrameTSBtn_MouseDown(object sender, MouseEventArgs e)
@@ -809,7 +807,7 @@ namespace PriveVel
         private void nextFrameTSBtn_MouseUp(object sender, MouseEventArgs e)
         {
             LongRun1 = false;
-            vlcControl1.Audio.Volume = 100;
+            vlcControl1.Audio.Volume = (int)VLCVolumeBar.Value;
         }
 
         #region ColorSlider
@@ -843,8 +841,9 @@ namespace PriveVel
                         // 10000 ms; at 38 fps each step is 26 ms, not 26.3. A frame rate of 0
                         // makes 1000f/0 infinity, and the int cast gives an undefined value.
                         Int64 mediaTime = (Int64)(colSldCurrTime.Value * (int)(1000f / frameTime));
-                        // A seek within the last second instead pauses and shows the full
-                        // duration, so the player never reaches the end through the slider.
+                        // A seek within the last second instead pauses (if playing) and shows the
+                        // full duration, and the handler ends there, so the player never reaches
+                        // the end through the slider.
                         if (mediaTime < vlcControl1.VlcMediaPlayer.Length - 1000)
                         {
                             vlcControl1.VlcMediaPlayer.Time = mediaTime;
@@ -852,11 +851,14 @@ namespace PriveVel
                         }
                         else
                         {
-                            vlcControl1.VlcMediaPlayer.Pause();
+                            // Pause toggles, so it is called only while playing ("Pause").
+                            if (playPauseToolStripBtn.ToolTipText == "Pause")
+                                vlcControl1.VlcMediaPlayer.Pause();
                             playPauseToolStripBtn.ToolTipText = "Play";
                             playPauseToolStripBtn.Image = Properties.Resources.play_24;
                             timer1.Enabled = false;
                             lblCurPos.Text = lblDuration.Text;
+                            return;
                         }
 
                         // Dragging while paused starts playback. The tooltip text is the state

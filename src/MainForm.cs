@@ -38,6 +38,22 @@ namespace PriveVel
 
 
         /// <summary>
+        /// Empties panel and disposes what it held, each tile with its picture's image, so no
+        /// thumbnail file stays open once its tile is gone.
+        /// </summary>
+        private static void ClearTiles(Control panel)
+        {
+            Control[] tiles = panel.Controls.Cast<Control>().ToArray();
+            panel.Controls.Clear();
+            foreach (Control tile in tiles)
+            {
+                foreach (PictureBox pic in tile.Controls.Cast<Control>().SelectMany(c => c.Controls.OfType<PictureBox>()))
+                    pic.Image?.Dispose();
+                tile.Dispose();
+            }
+        }
+
+        /// <summary>
         /// Rebuilds the tile view as a list of name labels. Existing controls are moved into a
         /// detached panel first, and one label is created per moved control, using its Tag as the
         /// file path.
@@ -96,6 +112,7 @@ namespace PriveVel
                     flowLayoutPanel1.Visible = true;
 
                 }
+                ClearTiles(clone);
 
             }
             catch
@@ -116,7 +133,7 @@ namespace PriveVel
                 Control.CheckForIllegalCrossThreadCalls = false;
                 Control.CheckForIllegalCrossThreadCalls = false;
                 Control.CheckForIllegalCrossThreadCalls = false;
-                flowLayoutPanel1.Controls.Clear();
+                ClearTiles(flowLayoutPanel1);
                 flowLayoutPanel1.FlowDirection = FlowDirection.TopDown;
                 flowLayoutPanel1.Focus();
 
@@ -529,9 +546,7 @@ namespace PriveVel
                 else
                 {
                     string[] paths = Directory.GetFiles(LastSelectMediaPath, "*.*");
-                    // The string array is passed as sender. BtnList_Click ignores it and rebuilds
-                    // from the controls already in the panel.
-                    BtnList_Click(paths, new EventArgs());
+                    GetMediaFromSelectedPath(paths, LastSelectMediaPath).Wait();
                 }
 
             }
@@ -680,9 +695,8 @@ namespace PriveVel
             DirectoryInfo dinfo = new DirectoryInfo(FbPath);
             FileSystemInfo[] files = dinfo.GetFileSystemInfos();
             var orderedFiles = files.OrderBy(f => f.CreationTime);
-            // The listing is rebuilt from the panel's current controls, not from paths. The
-            // ordered file list is never applied.
-            BtnList_Click(paths, new EventArgs());
+            // The folder's files are listed as labels. The ordered file list is never applied.
+            BindListView(paths);
         }
 
         private void downloadToolStripMenuItem_Click(object sender, EventArgs e)
@@ -694,19 +708,28 @@ namespace PriveVel
             }
             string _sourceFileName = Path.GetFileName(filename);
             string filePathMain = lblFolderPath.Text;
-            // If the dialog is cancelled, the copy still goes to the root of C:.
             string selectPathMain = @"c:\";
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog();
             folderBrowserDialog1.ShowNewFolderButton = true;
             DialogResult result = folderBrowserDialog1.ShowDialog();
-            if (result == DialogResult.OK)
+            // A cancelled dialog copies nothing.
+            if (result != DialogResult.OK)
             {
-                selectPathMain = folderBrowserDialog1.SelectedPath;
+                return;
             }
+            selectPathMain = folderBrowserDialog1.SelectedPath;
             string savefile = Path.Combine(selectPathMain, Path.GetFileName(filePathMain));
-            // File.Copy without overwrite throws if the destination exists, and nothing catches it
-            // here.
-            File.Copy(filePathMain, savefile);
+            // File.Copy without overwrite throws if the destination exists; the user is told and
+            // the file there is kept.
+            try
+            {
+                File.Copy(filePathMain, savefile);
+            }
+            catch (IOException ex)
+            {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
             MessageBox.Show("Your file has been successfully downloaded and copied to:\n" + savefile +
                 "\n\nFile name: " + Path.GetFileName(filePathMain) +
                 "\n" + string.Format("Size: {0:F2} KB", new FileInfo(savefile).Length / 1024.0),
@@ -788,8 +811,9 @@ namespace PriveVel
             // Get a list of all image files in the folder
             string[] imageFiles = Directory.GetFiles(folderPath, "*.jpg");
 
-            // Create a dictionary to store the image hashes
+            // Create a dictionary to store the image hashes, and one for the file of each hash
             Dictionary<int, string> imageHashes = new Dictionary<int, string>();
+            Dictionary<int, string> hashedFiles = new Dictionary<int, string>();
 
             // count is the dictionary key and only orders entries. Lookups go by value, so each
             // check is a linear scan.
@@ -810,14 +834,14 @@ namespace PriveVel
                 // If the hash is already in the dictionary, it's a duplicate image
                 if (imageHashes.ContainsValue(imageHash))
                 {
-                    // Every hash stored so far is listed, not only the one that matched. The
-                    // values are hashes, not file paths, so the report lines and the
-                    // Bitmap(dupFile) calls receive hash strings.
+                    // The earlier files with the same hash are listed by path, for the report lines
+                    // and the Bitmap(dupFile) calls.
                     List<string> dupFiles = new List<string>();
                     foreach (KeyValuePair<int, string> entry in imageHashes)
                     {
                         Console.WriteLine("{0} and {1}", entry.Key, entry.Value);
-                        dupFiles.Add(entry.Value);
+                        if (entry.Value == imageHash)
+                            dupFiles.Add(hashedFiles[entry.Key]);
                     }
                     Console.WriteLine("Found duplicate images:");
                     Console.WriteLine(imageFile);
@@ -867,6 +891,7 @@ namespace PriveVel
                 {
                     // Otherwise, add the image hash to the dictionary
                     imageHashes.Add(count, imageHash);
+                    hashedFiles.Add(count, imageFile);
                 }
             }
             Console.WriteLine("Done.");
@@ -902,9 +927,8 @@ namespace PriveVel
                         Thread.Sleep(3000);
                         Console.WriteLine("File downloaded to " + selectedPath + "\\" + xfilename);
                         download_lyve(xfilename, selectedPath).Wait();
-                        // Set from a thread-pool thread, so it relies on cross-thread checks being
-                        // off.
-                        lblDownloadMsg.Text = "Downloaded file at " + Path.Combine(selectedPath, xfilename);
+                        // ShowMsg sets the status on the window's thread.
+                        ShowMsg("Downloaded file at " + Path.Combine(selectedPath, xfilename));
                     }
                     catch (Exception ex)
                     {

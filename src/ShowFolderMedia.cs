@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Text;
 
 using System.IO;
@@ -79,11 +80,9 @@ namespace PriveVel
                     // Quotes inside the path are stripped so the quoted argument stays one token.
                     string ffmpegstr = "-v quiet -print_format json -show_format -show_streams \"" + Vpath.Replace("\"", "") + "\"";
 
+                    // ExecuteToFile waits for the ffprobe it starts to exit, so no process is left
+                    // to end here (others, not started here, are left alone).
                     ExecuteToFile("ffprobe", ffmpegstr, _responsefile);
-                    // Ends every process named ffprobe once the call returns, not only the one
-                    // started here.
-                    Process[] processcollection = Process.GetProcessesByName("ffprobe");
-                    foreach (Process p in processcollection) { p.Kill(); }
 
 
                     using (System.IO.FileStream obj = new System.IO.FileStream(_responsefile, System.IO.FileMode.Open, System.IO.FileAccess.Read, FileShare.ReadWrite))
@@ -104,8 +103,8 @@ namespace PriveVel
                         break;
                     }
 
-                    // ffprobe reports seconds, so 83.5 becomes 83500 ms here.
-                    Vpath = ToMilliDurationString(Convert.ToDouble(getstr) * 1000);
+                    // ffprobe reports seconds with a dot in any culture, so 83.5 becomes 83500 ms here.
+                    Vpath = ToMilliDurationString(Convert.ToDouble(getstr, CultureInfo.InvariantCulture) * 1000);
 
                     DirectoryInfo di = new DirectoryInfo(_responsefile);
                     di.Attributes = FileAttributes.Hidden;
@@ -138,10 +137,9 @@ namespace PriveVel
 
                     string ffmpegstr = "\"" + Vpath.Replace("\"", "") + "\"";
 
+                    // ExecuteToFile waits for the exiftool it starts to exit; other exiftool
+                    // processes are left alone.
                     ExecuteToFile("exiftool", ffmpegstr, _exitFile);
-                    Process[] processcollection = Process.GetProcessesByName("exiftool");
-                    // Ends every exiftool process by name, including ones this code did not start.
-                    foreach (Process p in processcollection) { p.Kill(); }
                     
                     using (System.IO.FileStream obj = new System.IO.FileStream(_exitFile, System.IO.FileMode.Open, System.IO.FileAccess.Read, FileShare.ReadWrite))
                     {
@@ -205,11 +203,13 @@ namespace PriveVel
                 ProcessInfo.RedirectStandardOutput = true;
 
                 var process = Process.Start(ProcessInfo);
+                // Both pipes are read before the wait, so a child that fills one never blocks.
+                var errorRead = process.StandardError.ReadToEndAsync();
+                string output = process.StandardOutput.ReadToEnd();
                 process.WaitForExit();
 
                 int ex = process.ExitCode;
-                string output = process.StandardOutput.Read().ToString();
-                string error = process.StandardError.ReadToEnd();
+                string error = errorRead.Result;
 
                 process.Close();
 

@@ -106,12 +106,13 @@ namespace PriveVel.Tests
         public void Folder_click_lists_subfolders_and_files_as_tiles_with_thumbnail_and_duration()
         {
             string media = Library();
+            File.WriteAllText(Path.Combine(media, "Interviews", "README"), "readme");
             Main main = Open();
             File.Delete(Path.Combine(Application.StartupPath, "temp", "beta.png"));
 
             Click(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"));
 
-            WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            WaitTiles(main, "README", "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
             Panel beta = Ui.Run(() => Flow(main).Controls.Cast<Panel>().First(c => c.Tag.ToString().EndsWith("beta.mp4")));
             Assert.Equal("00:00:03", Ui.Run(() => beta.Controls[1].Controls[1].Text).Substring(0, 8));
             Assert.True(File.Exists(Path.Combine(Application.StartupPath, "temp", "beta.png")));
@@ -161,8 +162,8 @@ namespace PriveVel.Tests
             WaitTiles(main, entries);
             Assert.True(Ui.Run(() => panel.FlowDirection == FlowDirection.LeftToRight && panel.Controls.Cast<Control>().All(t => t.Controls[0].Visible)));
 
-            // The labels are made by the handler itself, on the window's thread (labels made elsewhere never paint).
-            Assert.Equal(new[] { "Raw", "alpha", "beta", "notes" }, Ui.Run(() =>
+            // The labels (of the folder's files) are made by the handler itself, on the window's thread (labels made elsewhere never paint).
+            Assert.Equal(new[] { "alpha", "beta", "notes" }, Ui.Run(() =>
             {
                 Ui.Get<ToolStripButton>(main, "toolStripFolderSync").PerformClick();
                 return panel.Controls.Cast<Control>().Select(c => c is Label && !c.InvokeRequired ? c.Text : "?").OrderBy(t => t, StringComparer.Ordinal).ToArray();
@@ -181,12 +182,15 @@ namespace PriveVel.Tests
         public void Folder_tile_double_click_opens_that_folder_as_tiles()
         {
             string media = Library();
+            Directory.CreateDirectory(Path.Combine(media, "Interviews", "Raw", "Deep"));
             Main main = Open();
             ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media)), "Interviews", "Trailers", "watchdir1");
+            Control old = Tile(main, "Interviews");
 
-            Ui.Run(() => Ui.Call(main, "folder_thumbnail_MouseDoubleClick", Picture(Tile(main, "Interviews")), new MouseEventArgs(MouseButtons.Left, 2, 2, 2, 0)));
+            Ui.Run(() => Ui.Call(main, "folder_thumbnail_MouseDoubleClick", Picture(old), new MouseEventArgs(MouseButtons.Left, 2, 2, 2, 0)));
 
-            WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            WaitTiles(main, "Raw", "alpha.mp4", "beta.mp4", "notes.txt"); // not the nested Deep
+            Assert.True(Ui.Run(() => old.IsDisposed));
             Ui.Run(main.Dispose);
         }
 
@@ -313,10 +317,12 @@ namespace PriveVel.Tests
 
             WaitTiles(main, "Sub", "readme.txt");
             Assert.Equal(folder, Ui.Run(() => Node(main, "Library", "Folders", Path.GetFileName(folder)).Tag));
-            // No tree click yet: BindListView lists the folder's files as labels, Grid View (BtnList_Click) lists
-            // the labels again; both at once, on the window's thread.
-            foreach (string view in new[] { "toolStripListView", "toolStripGridView" })
-                Assert.Equal(new[] { "readme" }, Ui.Run(() => { Press(main, view); return Flow(main).Controls.Cast<Control>().Select(c => c is Label && !c.InvokeRequired ? c.Text : "?").ToArray(); }));
+            // No tree click yet: List View lists the folder's files as labels at once, on the window's thread; Grid View
+            // lists the folder as tiles again.
+            Assert.Equal(new[] { "readme" }, Ui.Run(() => { Press(main, "toolStripListView"); return Flow(main).Controls.Cast<Control>().Select(c => c is Label && !c.InvokeRequired ? c.Text : "?").ToArray(); }));
+            Press(main, "toolStripGridView");
+            WaitTiles(main, "Sub", "readme.txt");
+            Assert.True(Ui.Run(() => Flow(main).Controls.Cast<Control>().All(t => t is Panel && t.Controls[0].Visible)));
             Ui.Run(main.Dispose);
             main = Open();
             TreeNode added = Node(main, "Library", "Folders", Path.GetFileName(folder));
@@ -383,6 +389,42 @@ namespace PriveVel.Tests
                 Assert.Equal(answer == DialogResult.No, File.Exists(beta));
             }
             Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Download_keeps_a_file_of_the_same_name_and_a_cancelled_folder_choice_copies_nothing()
+        {
+            string media = Library();
+            string target = TestMedia.NewFolder();
+            File.WriteAllText(Path.Combine(target, "beta.mp4"), "mine");
+            Main main = Open();
+            ClickFor(main, Node(main, "Library", "Projects", Path.GetFileName(media), "Interviews"), "Raw", "alpha.mp4", "beta.mp4", "notes.txt");
+            Ui.Run(() => Ui.Call(main, "pics_MouseClick", Picture(Tile(main, "beta.mp4")), LeftClick));
+
+            Ui.Post(() => Ui.Get<ToolStripItem>(main, "downloadToolStripMenuItem").PerformClick());
+            Ui.AnswerFileDialog(target);
+            Assert.DoesNotContain("Download Complete", Ui.AnswerMessageBox(DialogResult.OK));
+            Assert.Equal("mine", File.ReadAllText(Path.Combine(target, "beta.mp4")));
+
+            Ui.Post(() => Ui.Get<ToolStripItem>(main, "downloadToolStripMenuItem").PerformClick());
+            Form dialog = Ui.WaitForForm("DialogForm");
+            Ui.Run(() => dialog.DialogResult = DialogResult.Cancel);
+            Assert.False(Ui.Run(() => Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name.Contains("MessageBox") && f.Visible)));
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
+        public void Video_duration_reads_the_seconds_ffprobe_writes_whatever_the_culture()
+        {
+            string clip = TestMedia.Clip(Path.Combine(TestMedia.NewFolder(), "clip.mp4"), 3);
+            System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+            try
+            {
+                object duration = typeof(Main).Assembly.GetType("PriveVel.ShowFolderMedia").GetMethod("GetVideoDuration").Invoke(null, new object[] { clip });
+                Assert.StartsWith("00:00:03.", (string)duration);
+            }
+            finally { System.Globalization.CultureInfo.CurrentCulture = culture; }
         }
 
         [Fact]

@@ -303,5 +303,31 @@ namespace PriveVel.Tests
             }
             finally { Close(main); }
         }
+
+        [Fact]
+        public void Slider_dragged_into_the_last_second_pauses_there_playing_or_paused()
+        {
+            string clip = Clip();
+            Main main = Open();
+            try
+            {
+                Click(main, clip);
+                Press(main, "playPauseToolStripBtn_Click");
+                Ui.WaitUntil(() => Vlc(main).VlcMediaPlayer.Time >= 500, 20);
+                foreach (int frame in new[] { 120, 115 }) // 4800 and 4600 ms of 5000: first while playing, then while paused
+                {
+                    Ui.Run(() =>
+                    {
+                        Ui.Get<ColorSlider.ColorSlider>(main, "colSldCurrTime").Value = frame;
+                        Ui.Call(main, "colSldCurrTime_Scroll_1", null, new ScrollEventArgs(ScrollEventType.ThumbTrack, frame));
+                    });
+                    Thread.Sleep(300);
+                    long held = Time(main);
+                    Thread.Sleep(600);
+                    Assert.Equal(("Play", held), (PlayState(main), Time(main)));
+                }
+            }
+            finally { Close(main); }
+        }
     }
 }
