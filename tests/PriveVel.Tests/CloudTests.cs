@@ -112,6 +112,11 @@ namespace PriveVel.Tests
             Assert.Equal(new[] { "a.txt", "clip.mp4", "notes/b.pdf" }, Ui.Run(() => flow.Controls.Cast<Control>().Select(c => (string)c.Tag).OrderBy(k => k).ToArray()));
             ContextMenuStrip cloudMenu = Ui.Get<ContextMenuStrip>(main, "contextMenuCloud1");
             Assert.All(Ui.Run(() => flow.Controls.Cast<Control>().Select(t => t.Controls.Find(t.Name, true)[0].ContextMenuStrip).ToList()), m => Assert.Same(cloudMenu, m));
+
+            // A click on a tile's caption loads the object's local copy in the temp folder, as a click on its picture does.
+            string copy = TestMedia.Clip(Path.Combine(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp")).FullName, "clip.mp4"));
+            Ui.Run(() => Ui.Call(main, "lblAssociated1_MouseClick", flow.Controls.Cast<Control>().First(c => (string)c.Tag == "clip.mp4").Controls[1].Controls[0], new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
+            Assert.Equal(copy, Ui.Run(() => Ui.Get<Label>(main, "lblFolderPath").Text));
             Ui.Run(main.Dispose);
         }
 
