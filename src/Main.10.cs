@@ -54,9 +54,10 @@ namespace PriveVel
 
                 int totalElements = 0;
                 totalElements = paths.Count;
-                progressBar1.Maximum = totalElements;
+                // The upload may run on a pool thread, so the bar is set on the UI thread.
+                Invoke((Action)(() => { progressBar1.Maximum = totalElements; progressBar1.Value = 0; }));
                 ShowMsg("Total Files to upload : " + totalElements.ToString());
-                progressBar1.Value = 0;
+                int failed = 0;
 
                 Stopwatch sw = new Stopwatch();
 
@@ -67,35 +68,47 @@ namespace PriveVel
                 {
                     if (File.Exists(filepath))
                     {
-                        totalBytes = totalBytes + new System.IO.FileInfo(filepath).Length;
-
                         string filePath = filepath;
                         string MyPath = filepath;
 
                         string fileNameInS3 = Path.GetFileName(filePath);
                         string lyvesubfolder = GetPathWithoutDrive(Path.GetDirectoryName(filePath));
                         string keywords = lyvesubfolder.Replace("\\", ",");
-                        // The key is only the file name, so files with the same name from
-                        // different folders overwrite each other in the bucket.
-                        request.Key = fileNameInS3; //object key may contain folder path
+                        // The key keeps the file's folder (without the drive), as folder sync keys its
+                        // folder markers, so files with the same name from different folders stay apart.
+                        request.Key = lyvesubfolder.Replace("\\", "/") + "/" + fileNameInS3;
                         ShowMsg("Uploading File " + (ii + 1).ToString() + " of " + totalElements.ToString());
                         request.FilePath = filepath;
                         try
                         {
-                            // A failed upload is swallowed and still counted in the final total.
                             utility.Upload(request);
+                            totalBytes = totalBytes + new System.IO.FileInfo(filepath).Length;
                         }
                         catch (Exception ex)
                         {
+                            // A failed upload is not counted as uploaded.
+                            failed++;
+                            log.Error("Could not upload " + filepath + ": " + ex.Message);
                         }
 
                     }
-                    progressBar1.Value = progressBar1.Value + 1;
-                    int percent = (int)(((double)(progressBar1.Value) / (double)(progressBar1.Maximum)) * 100);
-                    // Text drawn with CreateGraphics is erased on the next repaint. DoEvents keeps
-                    // the UI responsive during the synchronous upload.
-                    progressBar1.CreateGraphics().DrawString(percent.ToString() + "%", new Font("Arial", (float)8.25, FontStyle.Regular), Brushes.Black, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
-                    Application.DoEvents();
+                    else
+                    {
+                        // A path that no longer exists is not counted as uploaded.
+                        failed++;
+                        log.Error("Could not upload " + filepath + ": the file does not exist");
+                    }
+                    Invoke((Action)(() =>
+                    {
+                        progressBar1.Value = progressBar1.Value + 1;
+                        int percent = (int)(((double)(progressBar1.Value) / (double)(progressBar1.Maximum)) * 100);
+                        // Text drawn with CreateGraphics is erased on the next repaint. DoEvents keeps
+                        // the UI responsive during the synchronous upload.
+                        using (Graphics g = progressBar1.CreateGraphics())
+                        using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                            g.DrawString(percent.ToString() + "%", font, Brushes.Black, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+                        Application.DoEvents();
+                    }));
                     ii = ii + 1;
                 }
                 sw.Stop();
@@ -109,11 +122,12 @@ namespace PriveVel
                     uploadedBytes = (totalBytes / 1024).ToString() + " KB";
 
                 Console.WriteLine("Elapsed Time: {0} seconds", sw.Elapsed.TotalSeconds);
-                ShowMsg("Uploaded " + ii.ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds");
+                ShowMsg("Uploaded " + (ii - failed).ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds" + (failed > 0 ? " .... " + failed.ToString() + " Files failed" : ""));
             }
             catch(Exception ex)
             {
-
+                log.Error("Upload failed: " + ex.Message);
+                ShowMsg("Upload failed: " + ex.Message);
             }
         }
 

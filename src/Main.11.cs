@@ -175,10 +175,11 @@ namespace PriveVel
 
                 totalElements = allFiles.Length;
                 // The progress bar counts files, not bytes, so a single large file moves it by the
-                // same step as a small one.
-                progressBar1.Maximum = allFiles.Length;
+                // same step as a small one. The sync may run on a pool thread, so the bar is set on
+                // the UI thread.
+                Invoke((Action)(() => { progressBar1.Maximum = allFiles.Length; progressBar1.Value = 0; }));
                 ShowMsg("Total Files to upload : " + allFiles.Length);
-                progressBar1.Value = 0;
+                int failed = 0;
                 Stopwatch sw = new Stopwatch();
                 long totalBytes = 0;
                 sw.Start();
@@ -231,9 +232,6 @@ namespace PriveVel
                     if (File.Exists(newPath))
                     {
 
-                        // Bytes are counted before the upload is attempted, so files that fail to
-                        // upload are still included in the reported total.
-                        totalBytes = totalBytes + new System.IO.FileInfo(newPath).Length;
                         string filePath = newPath;
 
                         string MyPath = newPath;
@@ -242,37 +240,46 @@ namespace PriveVel
                         string lyvesubfolder = Path.GetFileName(Path.GetDirectoryName(filePath));
 
                         string fileNameInS3 = System.IO.Path.GetFileName(filePath);
-                        // The key is only the file name, with no folder prefix, so every file
-                        // lands at the bucket root and files with the same name in different
-                        // subfolders overwrite one another.
-                        request.Key = fileNameInS3;
+                        // The file goes under its folder's marker: the base marker for a file of the
+                        // selected folder itself, else its subfolder's marker.
+                        string folderKey = Path.GetDirectoryName(filePath) == sourceDir ? baseFolder : GetPathWithoutDrive(Path.GetDirectoryName(filePath)).Replace("\\", "/");
+                        request.Key = folderKey + "/" + fileNameInS3;
                         ShowMsg("Uploading File " + (ii + 1).ToString() + " of " + totalElements.ToString());
 
                         request.FilePath = filePath;
                         try
                         {
                             utility.Upload(request);
+                            // Only uploaded files count towards the reported bytes.
+                            totalBytes = totalBytes + new System.IO.FileInfo(newPath).Length;
                             AddSyncLog("Synced ", newPath + " ~ " + fileNameInS3, true);
                         }
                         catch (Exception ex)
                         {
+                            failed++;
+                            log.Error("Folder sync could not upload " + newPath + ": " + ex.Message);
                         }
                     }
 
-                    // The bar advances once per entry whether or not the upload succeeded, so it
-                    // always reaches Maximum when the loop ends.
-                    progressBar1.Value++;
-                    // Example: after 3 of 8 files the value is 37, because the cast to int
-                    // truncates 37.5.
-                    int percent = (int)(((double)progressBar1.Value / (double)progressBar1.Maximum) * 100);
-                    // The percentage is drawn straight onto the control surface and is lost the
-                    // next time the bar repaints.
-                    progressBar1.CreateGraphics().DrawString(percent.ToString() + "%", new Font("Arial", (float)8.25, FontStyle.Regular), Brushes.Black,
-                        new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+                    Invoke((Action)(() =>
+                    {
+                        // The bar advances once per entry whether or not the upload succeeded, so it
+                        // always reaches Maximum when the loop ends.
+                        progressBar1.Value++;
+                        // Example: after 3 of 8 files the value is 37, because the cast to int
+                        // truncates 37.5.
+                        int percent = (int)(((double)progressBar1.Value / (double)progressBar1.Maximum) * 100);
+                        // The percentage is drawn straight onto the control surface and is lost the
+                        // next time the bar repaints.
+                        using (Graphics g = progressBar1.CreateGraphics())
+                        using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                            g.DrawString(percent.ToString() + "%", font, Brushes.Black,
+                            new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
 
-                    // Pumps pending window messages so the progress drawing and status messages
-                    // can appear between uploads.
-                    Application.DoEvents();
+                        // Pumps pending window messages so the progress drawing and status messages
+                        // can appear between uploads.
+                        Application.DoEvents();
+                    }));
 
                     ii++;
                 }
@@ -287,10 +294,12 @@ namespace PriveVel
                     uploadedBytes = (totalBytes / 1024).ToString() + " KB";
 
                 Console.WriteLine("Elapsed Time: {0} seconds", sw.Elapsed.TotalSeconds);
-                ShowMsg("Synced " + ii.ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds");
+                ShowMsg("Synced " + (ii - failed).ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds" + (failed > 0 ? " .... " + failed.ToString() + " Files failed" : ""));
             }
             catch (Exception ex)
             {
+                log.Error("Folder sync failed: " + ex.Message);
+                ShowMsg("Folder sync failed: " + ex.Message);
             }
 
         }
@@ -332,6 +341,8 @@ namespace PriveVel
             }
             catch (Exception ex)
             {
+                log.Error("Folder not created: " + ex.Message);
+                ShowMsg("Folder not created: " + ex.Message);
             }
 
 
@@ -343,8 +354,8 @@ namespace PriveVel
 
         private void deleteToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            // Only the file name becomes the object key, which fits how folder uploads key files
-            // at the bucket root.
+            // Only the file name becomes the object key, so only an object at the bucket root is
+            // found.
             string objectKey = Path.GetFileName(filename);
             DialogResult result = MessageBox.Show("Are you sure you want to delete the object?", "Confirm Deletion", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 

@@ -101,10 +101,9 @@ namespace PriveVel
         {
             try
             {
-                // Every occurrence of the last path segment is replaced, not only the trailing
-                // one, so "a\\x\\x" swaps both "x" segments for the node Text.
+                // Only the last path segment is swapped for the node Text.
                 string last = selectedPath.Split('\\').Last();
-                selectedPath = selectedPath.Replace(last, treeView1.SelectedNode.Text.ToString());
+                selectedPath = selectedPath.Substring(0, selectedPath.Length - last.Length) + treeView1.SelectedNode.Text.ToString();
 
                 string objectKey = last;
                 // Each run of characters outside letters, digits, '-', '(' and ')' becomes one
@@ -191,9 +190,9 @@ namespace PriveVel
                 return;
             }
             string[] path;
-            // Reached only when input is not an existing directory, so GetFiles on it throws;
-            // input is dynamic, which defers the overload choice to run time.
-            path = Directory.GetFiles(input);
+            // Reached only when input is not an existing directory, so input is the one file to
+            // sync; input is dynamic, which defers the overload choice to run time.
+            path = new string[] { input };
             foreach (string name in path)
             {
                 // A customId of "/" marks the root, where the object name is only the file name;

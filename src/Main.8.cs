@@ -136,7 +136,7 @@ namespace PriveVel
                     }
                     catch (Exception ex)
                     {
-                        Console.WriteLine("Error deleting file: " + ex.Message);
+                        ShowMsg("Error deleting file: " + ex.Message);
                     }
                 }
                 else
@@ -288,8 +288,9 @@ namespace PriveVel
                 AppendPanel(false);
             }
 
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 AppendPanel(false);
             }
 
@@ -446,7 +447,8 @@ namespace PriveVel
 
                 request.Key = fileNameInS3;
                 request.FilePath = localFilePath;
-                utility.Upload(request);
+                // Folder sync sends every file of the selected file's folder, each keyed by its name.
+                utility.UploadDirectory(Path.GetDirectoryName(localFilePath), request.BucketName);
                 log.Info("Upload Completed for AWS");
                 FbPath = LastSelectMediaPath;
                 FillFolderMedia();

@@ -189,13 +189,15 @@ namespace PriveVel
                         utility.Upload(request);
                         ii++;
                     }
-                    catch
+                    catch (Exception ex)
                     {
+                        log.Error("Could not upload " + filepath + ": " + ex.Message);
                     }
                 }
                 log.Info("files from the folder is uploaded to the LYVE Cloud");
 
-                ShowMsg("Folder Upload is Completed " + totalElements.ToString() + " Files");
+                // ii starts at 1 and counts only the files uploaded.
+                ShowMsg("Folder Upload is Completed " + (ii - 1).ToString() + " of " + totalElements.ToString() + " Files");
 
             }
             catch (Exception exc)
@@ -236,7 +238,8 @@ namespace PriveVel
                 var keyID = ArrayList[0].ToString();
                 var ApplicationKey = ArrayList[1].ToString();
                 var BucketId = ArrayList[2].ToString();
-                string filePath = ArrayList[3].ToString().Replace(" ", "_");
+                // Only the file name's spaces become '_'; the folder stays as it is.
+                string filePath = Path.Combine(Path.GetDirectoryName(ArrayList[3].ToString()), Path.GetFileName(ArrayList[3].ToString()).Replace(" ", "_"));
                 if (!System.IO.File.Exists(filePath))
                 {
                     System.IO.File.Move(ArrayList[3].ToString(), filePath);
@@ -347,10 +350,11 @@ namespace PriveVel
                 requestStream.Close();
                 AppendPanel(false);
             }
-            catch
+            catch (Exception ex)
             {
                 AppendPanel(false);
-               
+                log.Error("FTP upload failed: " + ex.Message);
+                ShowMsg("FTP upload failed: " + ex.Message);
             }
         }
 
@@ -624,7 +628,7 @@ namespace PriveVel
                         {
                             if (System.IO.File.Exists(filename))
                             {
-                                 filename = ((System.Windows.Forms.PictureBox)item).Tag.ToString();
+                                 filename = item.Tag.ToString();
                                  editContentID = "Pic-" + System.IO.Path.GetFileNameWithoutExtension(filename);
                                  lblTile.Text = System.IO.Path.GetFileNameWithoutExtension(filename);
                                  lblFolderPath.Text = filename;
@@ -723,9 +727,9 @@ namespace PriveVel
                                 img = Image.FromFile(imgs);
                             }
                             vlcControl1.BackgroundImage = img;
-                            if (System.IO.File.Exists(((System.Windows.Forms.PictureBox)item).Tag.ToString()))
+                            if (System.IO.File.Exists(item.Tag.ToString()))
                             {
-                                filename = ((System.Windows.Forms.PictureBox)item).Tag.ToString();
+                                filename = item.Tag.ToString();
                                 editContentID = "Pic-" + System.IO.Path.GetFileNameWithoutExtension(filename);
                                 lblTile.Text = System.IO.Path.GetFileNameWithoutExtension(filename);
                                 lblMetaDuration.Text = ctrPicLbl2.Text;
@@ -843,9 +847,10 @@ namespace PriveVel
                     cmbSearch.DataSource = Properties.Settings.Default.MetaDataKey;
                     Global.LoadMetaDataBlank(DGVmetadata);
                 }
-                catch
+                catch (Exception ex)
                 {
-                    //do nothing
+                    log.Error("Metadata key not saved: " + ex.Message);
+                    ShowMsg("Metadata key not saved: " + ex.Message);
                 }
             }
         }

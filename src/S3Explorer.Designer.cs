@@ -377,9 +377,9 @@ namespace PriveVel
             this.AutoScaleDimensions = new System.Drawing.SizeF(8F, 16F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(1294, 617);
+            this.Controls.Add(this.pnlLyve);
             this.Controls.Add(this.pnlStatus);
             this.Controls.Add(this.statusStrip1);
-            this.Controls.Add(this.pnlLyve);
             this.Name = "S3Explorer";
             this.Text = "S3 Explorer";
             this.WindowState = System.Windows.Forms.FormWindowState.Maximized;

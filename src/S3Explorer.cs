@@ -29,6 +29,8 @@ namespace PriveVel
         private IAmazonS3 S3Client;
         private string S3BucketName;
         bool UploadProgress = false;
+        // Counts the listings started; a listing that a newer one has overtaken adds no rows.
+        int listings = 0;
         public S3Explorer()
         {
             InitializeComponent();
@@ -231,6 +233,7 @@ namespace PriveVel
 
 
                 var ii = 0;
+                int listing = ++listings;
 
                 var request = new ListObjectsV2Request
                 {
@@ -245,6 +248,8 @@ namespace PriveVel
                 do
                 {
                     response = await client.ListObjectsV2Async(request);
+                    if (listing != listings)
+                        return;
                     int i = 0;
                     foreach (var obj in response.S3Objects)
                     {
@@ -367,6 +372,7 @@ namespace PriveVel
             {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 AppendPanel(false);
+                ShowMsg("Download failed: " + ex.Message);
             }
         }
 
@@ -392,7 +398,10 @@ namespace PriveVel
         }
         public void ShowMsg(string msgtext)
         {
-            status9.Text = msgtext;
+            if (InvokeRequired)
+                BeginInvoke(new Action<string>(ShowMsg), msgtext);
+            else
+                status9.Text = msgtext;
         }
 
         private void downloadToolStripMenuItem1_Click(object sender, EventArgs e)
@@ -441,9 +450,9 @@ namespace PriveVel
             return pathWithoutDrive;
         }
         /// <summary>
-        /// Uploads each selected file to the bucket root under its bare file name, so files with
-        /// the same name overwrite one another. Failures on individual files are swallowed, and the
-        /// count still advances.
+        /// Uploads each selected file under its folder path without the drive, so files with the
+        /// same name from different folders stay apart. Files that fail or no longer exist are
+        /// not counted as uploaded.
         /// </summary>
         public async Task SelectedSyncLyve(ArrayList paths, string CloudName = "Lyve")
         {
@@ -478,10 +487,10 @@ namespace PriveVel
                 var totalElements = 0;
                 totalElements = paths.Count;
 
-                progressBar1.Maximum = totalElements;
+                // The upload runs on a pool thread, so the bar is set on the UI thread.
+                Invoke((Action)(() => { progressBar1.Maximum = totalElements; progressBar1.Value = 0; }));
                 ShowMsg("Total Files to upload : " + totalElements.ToString());
-
-                progressBar1.Value = 0;
+                var failed = 0;
 
                 Stopwatch sw = new Stopwatch();
                 long totalBytes = 0;
@@ -492,7 +501,6 @@ namespace PriveVel
                 {
                     if (File.Exists(filepath))
                     {
-                        totalBytes += new FileInfo(filepath).Length;
                         var filePath = filepath;
                         var MyPath = @filepath;
                         string fileNameInS3 = Path.GetFileName(filePath);
@@ -500,28 +508,37 @@ namespace PriveVel
 
                         var keywords = lyvesubfolder.Replace("\\", ",");
 
-                        request.Key = fileNameInS3;
+                        request.Key = lyvesubfolder.Replace("\\", "/") + "/" + fileNameInS3;
                         ShowMsg("Uploading File " + (ii + 1).ToString() + " of " + totalElements.ToString());
                         request.FilePath = filepath;
                         try
                         {
                             utility.Upload(request);
+                            totalBytes += new FileInfo(filepath).Length;
                         }
                         catch (Exception ex)
                         {
-
+                            failed++;
                         }
                     }
-                    // The progress bar moves even for paths that no longer exist, so the bar
-                    // reaches Maximum after one step per input path.
-                    progressBar1.Value += 1;
-                    // Calculate the percentage completed
-                    int percent = (int)(((double)progressBar1.Value / (double)progressBar1.Maximum) * 100);
+                    else
+                    {
+                        failed++;
+                    }
+                    Invoke((Action)(() =>
+                    {
+                        // The progress bar moves even for paths that no longer exist, so the bar
+                        // reaches Maximum after one step per input path.
+                        progressBar1.Value += 1;
+                        // Calculate the percentage completed
+                        int percent = (int)(((double)progressBar1.Value / (double)progressBar1.Maximum) * 100);
 
-                    // Draw the percentage text on the progress bar
-                    progressBar1.CreateGraphics().DrawString(percent.ToString() + "%",
-                        new Font("Arial", (float)8.25, FontStyle.Regular), Brushes.Black, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
-                    Application.DoEvents();
+                        // Draw the percentage text on the progress bar
+                        using (Graphics g = progressBar1.CreateGraphics())
+                        using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                            g.DrawString(percent.ToString() + "%", font, Brushes.Black, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+                        Application.DoEvents();
+                    }));
                     ii++;
                 }
                 sw.Stop();
@@ -532,13 +549,14 @@ namespace PriveVel
                 Console.WriteLine("Elapsed Time: {0} seconds", sw.Elapsed.TotalSeconds);
 
 
-                // ii counts every path attempted, including ones that failed or were skipped.
-                ShowMsg("Uploaded " + ii.ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds");
+                // ii counts every path attempted; the ones that failed or were skipped are taken off.
+                ShowMsg("Uploaded " + (ii - failed).ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds" + (failed > 0 ? " .... " + failed.ToString() + " Files failed" : ""));
 
 
             }
             catch (Exception ex)
             {
+                ShowMsg("Upload failed: " + ex.Message);
             }
         }
 
@@ -602,6 +620,7 @@ namespace PriveVel
             {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                 AppendPanel(false);
+                ShowMsg("Delete failed: " + ex.Message);
             }
         }
 
@@ -657,10 +676,10 @@ namespace PriveVel
                 var allFiles = Directory.GetFiles(sourceDir, "*.*", SearchOption.AllDirectories);
                 totalElements = allFiles.Length;
 
-                progressBar1.Maximum = allFiles.Length;
+                // The sync runs on a pool thread, so the bar is set on the UI thread.
+                Invoke((Action)(() => { progressBar1.Maximum = allFiles.Length; progressBar1.Value = 0; }));
                 ShowMsg("Total Files to upload : " + allFiles.Length);
-
-                progressBar1.Value = 0;
+                var failed = 0;
 
                 Stopwatch sw = new Stopwatch();
                 long totalBytes = 0;
@@ -696,35 +715,40 @@ namespace PriveVel
                 {
                     if (File.Exists(newPath))
                     {
-                        totalBytes += new FileInfo(newPath).Length;
                         var filePath = newPath;
                         var MyPath = @newPath;
                         var lyvesubfolder = Path.GetFileName(Path.GetDirectoryName(filePath));
 
 
                         string fileNameInS3 = Path.GetFileName(filePath);
-                        // Files are keyed by file name alone, so files from different subfolders
-                        // that share a name end up on the same key.
-                        request.Key = fileNameInS3;
+                        // Each file goes under its folder's marker: the top marker for a file of the
+                        // source folder itself, else its subfolder's marker.
+                        var folderKey = Path.GetDirectoryName(filePath) == sourceDir ? baseFolder : GetPathWithoutDrive(Path.GetDirectoryName(filePath)).Replace("\\", "/");
+                        request.Key = folderKey + "/" + fileNameInS3;
                         ShowMsg("Uploading File " + (ii + 1).ToString() + " of " + totalElements.ToString());
                         request.FilePath = filePath;
                         try
                         {
                             utility.Upload(request);
+                            totalBytes += new FileInfo(newPath).Length;
                         }
                         catch (Exception ex)
                         {
-
+                            failed++;
                         }
                     }
-                    progressBar1.Value += 1;
-                    // Calculate the percentage completed
-                    int percent = (int)(((double)progressBar1.Value / (double)progressBar1.Maximum) * 100);
+                    Invoke((Action)(() =>
+                    {
+                        progressBar1.Value += 1;
+                        // Calculate the percentage completed
+                        int percent = (int)(((double)progressBar1.Value / (double)progressBar1.Maximum) * 100);
 
-                    // Draw the percentage text on the progress bar
-                    progressBar1.CreateGraphics().DrawString(percent.ToString() + "%",
-                        new Font("Arial", (float)8.25, FontStyle.Regular), Brushes.Black, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
-                    Application.DoEvents();
+                        // Draw the percentage text on the progress bar
+                        using (Graphics g = progressBar1.CreateGraphics())
+                        using (Font font = new Font("Arial", (float)8.25, FontStyle.Regular))
+                            g.DrawString(percent.ToString() + "%", font, Brushes.Black, new PointF(progressBar1.Width / 2 - 10, progressBar1.Height / 2 - 7));
+                        Application.DoEvents();
+                    }));
                     ii++;
                 }
                 sw.Stop();
@@ -735,13 +759,14 @@ namespace PriveVel
                 Console.WriteLine("Elapsed Time: {0} seconds", sw.Elapsed.TotalSeconds);
 
 
-                ShowMsg("Synced " + ii.ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds");
+                ShowMsg("Synced " + (ii - failed).ToString() + " Files with the " + CloudName + " Cloud Bucket .... Total Upload Bytes " + uploadedBytes + " Completed in " + sw.Elapsed.TotalSeconds.ToString() + " seconds" + (failed > 0 ? " .... " + failed.ToString() + " Files failed" : ""));
 
 
 
             }
             catch (Exception ex)
             {
+                ShowMsg("Folder sync failed: " + ex.Message);
             }
         }
 

@@ -30,6 +30,8 @@ namespace PriveVel.Tests
         internal static Main NewMain()
         {
             Properties.Settings.Default.MediaPath = TestMedia.NewFolder();
+            // A test that failed with the cross-thread check on does not leave it on for the next.
+            Control.CheckForIllegalCrossThreadCalls = false;
             return Ui.Run(() => { Main m = new Main(); m.Show(); return m; });
         }
 
@@ -125,19 +127,29 @@ namespace PriveVel.Tests
             string media = TestMedia.NewFolder("Sub");
             string one = TestMedia.Clip(Path.Combine(media, "one.mp4"), 1);
             File.WriteAllText(Path.Combine(media, "Sub", "two.txt"), "two");
+            // The uploads run on pool threads: with the check on, a control touched from one throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
 
             Ui.Post(() => Ui.Call(main, "uploadFilessToolStripMenuItem_Click", null, EventArgs.Empty));
             Ui.AnswerFileDialog(new[] { one });
             Ui.WaitUntil(() => Status(main).StartsWith("Uploaded 1 Files with the Lyve Cloud Bucket"));
-            Assert.Contains("one.mp4", Keys(bucket));
+            // A selected file keeps its folder in the key; a synced folder's files land under their folder markers.
+            Assert.Contains(one.Substring(1), Keys(bucket));
             Assert.Equal(1, Ui.Run(() => bar.Value));
 
             Ui.Post(() => Ui.Call(main, "uploadFolderssToolStripMenuItem_Click", null, EventArgs.Empty));
             Ui.AnswerFileDialog(media);
             Ui.WaitUntil(() => Status(main).StartsWith("Synced 2 Files"));
             string sub = Path.Combine(media, "Sub").Substring(1) + "/";
-            Assert.Superset(new[] { Path.GetFileName(media) + "/", sub, "one.mp4", "two.txt" }.ToHashSet(), Keys(bucket).ToHashSet());
+            Assert.Superset(new[] { Path.GetFileName(media) + "/", sub, Path.GetFileName(media) + "/one.mp4", sub + "two.txt" }.ToHashSet(), Keys(bucket).ToHashSet());
             Assert.Equal(2, Ui.Run(() => bar.Value));
+
+            // The sync of a single file path uploads that file.
+            string three = Path.Combine(media, "three.txt");
+            File.WriteAllText(three, "three");
+            Ui.Run(() => main.SelectedSyncLyve(three, "Lyve"));
+            Ui.WaitUntil(() => Keys(bucket).Contains(three.Substring(1)), 20);
+            Control.CheckForIllegalCrossThreadCalls = false;
 
             Ui.Run(() => Ui.Call(main, "createNewFolderToolStripMenuItem_Click", null, EventArgs.Empty));
             Ui.WaitUntil(() => Keys(bucket).Contains("NewFolderS3/"));
@@ -159,6 +171,27 @@ namespace PriveVel.Tests
         }
 
         [Fact]
+        public void Uploads_to_a_missing_bucket_report_the_failure()
+        {
+            Main main = NewMain();
+            Attach(main, 1, "missing" + NewBucket());
+            string media = TestMedia.NewFolder();
+            string one = Path.Combine(media, "one.txt");
+            File.WriteAllText(one, "one");
+
+            Ui.Post(() => Ui.Call(main, "uploadFilessToolStripMenuItem_Click", null, EventArgs.Empty));
+            Ui.AnswerFileDialog(new[] { one, Path.Combine(media, "gone.txt") });
+            Ui.WaitUntil(() => Status(main).StartsWith("Uploaded 0 Files") && Status(main).EndsWith("2 Files failed"));
+            Ui.Post(() => Ui.Call(main, "uploadFolderssToolStripMenuItem_Click", null, EventArgs.Empty));
+            Ui.AnswerFileDialog(media);
+            Ui.WaitUntil(() => Status(main).StartsWith("Folder sync failed"));
+            // A cloud whose settings were never written.
+            Ui.Run(() => main.SelectedSyncLyve(new System.Collections.ArrayList { one }, "Wasabi"));
+            Ui.WaitUntil(() => Status(main).StartsWith("Upload failed"));
+            Ui.Run(main.Dispose);
+        }
+
+        [Fact]
         public void S3_explorer_lists_opens_a_prefix_and_its_menu_works_on_the_bucket()
         {
             Main main = NewMain();
@@ -175,6 +208,12 @@ namespace PriveVel.Tests
 
             Ui.WaitUntil(() => rows().Length == 3);
             Assert.Equal(new[] { "a.txt", "clips/", "clips/b.mp4" }, Ui.Run(rows));
+            // The list fills the space above the status panel and strip.
+            Assert.True(Ui.Run(() => Ui.Get<Panel>(explorer, "pnlLyve").Bottom <= Ui.Get<Panel>(explorer, "pnlStatus").Top));
+            // Two listings at once give the rows once.
+            Ui.Run(() => { Ui.Call(explorer, "refreshToolStripMenuItem3_Click", null, EventArgs.Empty); Ui.Call(explorer, "refreshToolStripMenuItem3_Click", null, EventArgs.Empty); });
+            System.Threading.Thread.Sleep(2000);
+            Assert.Equal(3, Ui.Run(rows).Length);
             string[] cells = Ui.Run(() => list.Items.Cast<ListViewItem>().First(i => i.Text == "a.txt").SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text).ToArray());
             Assert.Equal(new[] { "a.txt", "0 KB", "Text File" }, cells.Take(3));
             Assert.True(DateTime.TryParse(cells[3], out _) && cells[3] == cells[4]);
@@ -203,6 +242,7 @@ namespace PriveVel.Tests
             string media = TestMedia.NewFolder("Sub");
             File.WriteAllText(Path.Combine(media, "up.txt"), "up");
             File.WriteAllText(Path.Combine(media, "Sub", "deep.txt"), "deep");
+            Control.CheckForIllegalCrossThreadCalls = true;
             post("uploadFilessToolStripMenuItem_Click");
             Ui.AnswerFileDialog(new[] { Path.Combine(media, "up.txt") });
             Ui.WaitUntil(() => status().StartsWith("Uploaded 1 Files with the Lyve Cloud Bucket"));
@@ -210,10 +250,11 @@ namespace PriveVel.Tests
             Ui.AnswerFileDialog(media);
             Ui.WaitUntil(() => status().StartsWith("Synced 2 Files"));
             call("createNewFolderToolStripMenuItem_Click");
-            Assert.Superset(new[] { "up.txt", "deep.txt", Path.GetFileName(media) + "/", Path.Combine(media, "Sub").Substring(1) + "/", "NewFolderS3/" }.ToHashSet(), Keys(bucket).ToHashSet());
+            string up = Path.Combine(media, "up.txt").Substring(1), sub = Path.Combine(media, "Sub").Substring(1) + "/";
+            Assert.Superset(new[] { up, Path.GetFileName(media) + "/up.txt", sub + "deep.txt", Path.GetFileName(media) + "/", sub, "NewFolderS3/" }.ToHashSet(), Keys(bucket).ToHashSet());
 
             call("refreshToolStripMenuItem3_Click");
-            Ui.WaitUntil(() => rows().Contains("up.txt"));
+            Ui.WaitUntil(() => rows().Contains(up));
             select("renamed.txt");
             string target = TestMedia.NewFolder();
             post("downloadToolStripMenuItem1_Click");
@@ -221,11 +262,25 @@ namespace PriveVel.Tests
             Ui.WaitUntil(() => status() == "The file download is completed");
             Assert.Equal("content of a.txt", File.ReadAllText(Path.Combine(target, "renamed.txt")));
 
-            select("up.txt");
+            select(up);
             post("deleteToolStripMenuItem2_Click");
             Assert.Contains("delete the object", Ui.AnswerMessageBox(DialogResult.Yes));
-            Ui.WaitUntil(() => !Keys(bucket).Contains("up.txt"));
-            Ui.WaitUntil(() => status() == "Deleted object 'up.txt' from bucket '" + bucket + "' ..");
+            Ui.WaitUntil(() => !Keys(bucket).Contains(up));
+            Ui.WaitUntil(() => status() == "Deleted object '" + up + "' from bucket '" + bucket + "' ..");
+
+            // With a bucket that does not exist, uploads and the folder sync report their failure.
+            Attach(main, 1, "missing" + bucket);
+            post("uploadFilessToolStripMenuItem_Click");
+            Ui.AnswerFileDialog(new[] { Path.Combine(media, "up.txt") });
+            Ui.WaitUntil(() => status().StartsWith("Uploaded 0 Files") && status().EndsWith("1 Files failed"));
+            post("uploadFolderssToolStripMenuItem_Click");
+            Ui.AnswerFileDialog(media);
+            Ui.WaitUntil(() => status().StartsWith("Folder sync failed"));
+            // And with no settings at all.
+            File.Delete(Path.Combine("config", "api_lyve.xml"));
+            post("uploadFilessToolStripMenuItem_Click");
+            Ui.AnswerFileDialog(new[] { Path.Combine(media, "up.txt") });
+            Ui.WaitUntil(() => status().StartsWith("Upload failed"));
             Ui.Run(explorer.Dispose);
             Ui.Run(main.Dispose);
         }

@@ -101,6 +101,27 @@ namespace PriveVel.Tests
             AddFile();
             Publish("Datacore", true, true, bucket, "S3RVER", "S3RVER", S3Url);
             Published("datacore", () => Read(S3().GetObjectAsync(bucket, Path.GetFileName(clip)).Result));
+            // The folder's other file is sent too.
+            Assert.Equal(File.ReadAllBytes(clip), Read(S3().GetObjectAsync(bucket, "extra" + id + ".mp4").Result));
+        }
+
+        [Fact]
+        public void Aws_publish_to_a_missing_bucket_shows_the_error()
+        {
+            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", S3Url);
+            Publish("AWS S3", true, false, "missing" + id, "S3RVER", "S3RVER", "us-east-1");
+            Assert.Contains("bucket", Ui.AnswerMessageBox(DialogResult.OK));
+            Environment.SetEnvironmentVariable("AWS_ENDPOINT_URL_S3", null);
+            Ui.Run(() => { Ui.Get<Vlc.DotNet.Forms.VlcControl>(main, "vlcControl1").Dispose(); main.Dispose(); });
+        }
+
+        [Fact]
+        public void Select_all_loads_the_details_of_the_media()
+        {
+            Ui.Run(() => Ui.Get<Control>(main, "lblFolderPath").Text = "");
+            Ui.Run(() => Ui.Call(main, "SelectAllMedia"));
+            Ui.WaitUntil(() => Text("lblFolderPath") == clip, 10);
+            Ui.Run(() => { Ui.Get<Vlc.DotNet.Forms.VlcControl>(main, "vlcControl1").Dispose(); main.Dispose(); });
         }
 
         [Fact]
@@ -109,6 +130,14 @@ namespace PriveVel.Tests
             Directory.CreateDirectory(Path.Combine(FtpDir, "in" + id));
             Publish("FTP", true, false, "/in" + id, "privevel", "privevel", "127.0.0.1", "2121");
             Published("ftp", () => File.ReadAllBytes(Path.Combine(FtpDir, "in" + id, Path.GetFileName(clip))), false);
+        }
+
+        [Fact]
+        public void Ftp_with_a_wrong_password_reports_the_failure()
+        {
+            Publish("FTP", true, false, "/", "privevel", "wrong", "127.0.0.1", "2121");
+            Ui.WaitUntil(() => Text("lblDownloadMsg").StartsWith("FTP upload failed"), 30);
+            Ui.Run(() => { Ui.Get<Vlc.DotNet.Forms.VlcControl>(main, "vlcControl1").Dispose(); main.Dispose(); });
         }
 
         [Fact]
@@ -125,6 +154,16 @@ namespace PriveVel.Tests
             AddFile();
             Publish("Backblaze", true, false, "key" + id, "appkey", "bucket" + id);
             Published("backblaze", () => Stub("backblaze"));
+        }
+
+        [Fact]
+        public void Backblaze_publishes_a_clip_from_a_folder_whose_name_has_a_space()
+        {
+            string copy = Path.Combine(Directory.CreateDirectory(Path.Combine(dir, "my clips")).FullName, Path.GetFileName(clip));
+            File.Copy(clip, copy);
+            Ui.Run(() => Ui.Get<Control>(main, "lblFolderPath").Text = copy);
+            Publish("Backblaze", true, false, "key" + id, "appkey", "bucket" + id);
+            Published("backblaze", () => Stub("backblaze"), false);
         }
 
         [Fact]
