@@ -354,9 +354,8 @@ namespace PriveVel
 
         private void deleteToolStripMenuItem2_Click(object sender, EventArgs e)
         {
-            // Only the file name becomes the object key, so only an object at the bucket root is
-            // found.
-            string objectKey = Path.GetFileName(filename);
+            // The key is the clicked tile's own, so an object inside a folder is found too.
+            string objectKey = control.Tag.ToString();
             DialogResult result = MessageBox.Show("Are you sure you want to delete the object?", "Confirm Deletion", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 
             if (result == DialogResult.Yes)

@@ -109,7 +109,8 @@ namespace PriveVel.Tests
         public void Clicking_a_cloud_node_shows_one_tile_per_object_with_the_cloud_menu()
         {
             Main main = NewMain();
-            FlowLayoutPanel flow = ListLyve(main, NewBucket("a.txt", "clip.mp4", "notes/b.pdf"), 3);
+            string bucket = NewBucket("a.txt", "clip.mp4", "notes/b.pdf");
+            FlowLayoutPanel flow = ListLyve(main, bucket, 3);
 
             Assert.Equal(new[] { "a.txt", "clip.mp4", "notes/b.pdf" }, Ui.Run(() => flow.Controls.Cast<Control>().Select(c => (string)c.Tag).OrderBy(k => k).ToArray()));
             ContextMenuStrip cloudMenu = Ui.Get<ContextMenuStrip>(main, "contextMenuCloud1");
@@ -119,6 +120,12 @@ namespace PriveVel.Tests
             string copy = TestMedia.Clip(Path.Combine(Directory.CreateDirectory(Path.Combine(Application.StartupPath, "temp")).FullName, "clip.mp4"));
             Ui.Run(() => Ui.Call(main, "lblAssociated1_MouseClick", flow.Controls.Cast<Control>().First(c => (string)c.Tag == "clip.mp4").Controls[1].Controls[0], new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0)));
             Assert.Equal(copy, Ui.Run(() => Ui.Get<Label>(main, "lblFolderPath").Text));
+
+            // The tile menu's Delete removes an object inside a folder by its whole key.
+            ClickTile(main, flow, "notes/b.pdf");
+            Ui.Post(() => Ui.Call(main, "deleteToolStripMenuItem2_Click", null, EventArgs.Empty));
+            Ui.AnswerMessageBox(DialogResult.Yes);
+            Ui.WaitUntil(() => !Keys(bucket).Contains("notes/b.pdf"));
             Ui.Run(main.Dispose);
         }
 
