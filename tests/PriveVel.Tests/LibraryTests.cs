@@ -248,6 +248,8 @@ namespace PriveVel.Tests
                 Ui.WaitUntil(() => selected.Count == 4);
                 Assert.Equal(new[] { Color.SteelBlue }, colours());
                 Assert.Equal(new[] { "Raw", "alpha.mp4", "beta.mp4", "notes.txt" }, Ui.Run(() => selected.Cast<string>().Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray()));
+                // The selected media's details are loaded too.
+                Ui.WaitUntil(() => Ui.Get<Label>(main, "lblFolderPath").Text.StartsWith(Path.Combine(media, "Interviews")), 10);
 
                 if (unselect == "BtnUnSelectAll")
                     Ui.Run(() => Ui.Get<Button>(main, unselect).PerformClick());

@@ -116,15 +116,6 @@ namespace PriveVel.Tests
         }
 
         [Fact]
-        public void Select_all_loads_the_details_of_the_media()
-        {
-            Ui.Run(() => Ui.Get<Control>(main, "lblFolderPath").Text = "");
-            Ui.Run(() => Ui.Call(main, "SelectAllMedia"));
-            Ui.WaitUntil(() => Text("lblFolderPath") == clip, 10);
-            Ui.Run(() => { Ui.Get<Vlc.DotNet.Forms.VlcControl>(main, "vlcControl1").Dispose(); main.Dispose(); });
-        }
-
-        [Fact]
         public void Ftp_puts_the_clip_into_the_remote_directory()
         {
             Directory.CreateDirectory(Path.Combine(FtpDir, "in" + id));
